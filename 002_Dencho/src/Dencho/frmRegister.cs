@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Sqlite;
+using 情報抽出;
 
 namespace Dencho
 {
