@@ -62,7 +62,8 @@ using SQLitePCL;
             try
             {
                 SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
-                builder.DataSource = strPath;
+                // Mono の MONO_IOMAP はネイティブの SQLite には効かないので、区切りの \ をここで直す
+                builder.DataSource = strPath.Replace('\\', Path.DirectorySeparatorChar);
                 builder.Mode = SqliteOpenMode.ReadWrite;
                 // An empty password leaves Password unset so the file opens without a key; null is
                 // not equal to "" and would be set.
@@ -352,7 +353,7 @@ using SQLitePCL;
             try
             {
                 SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
-                builder.DataSource = strPath;
+                builder.DataSource = strPath.Replace('\\', Path.DirectorySeparatorChar);
                 builder.Mode = SqliteOpenMode.ReadWriteCreate;
                 if (strPassword != "")
                 {

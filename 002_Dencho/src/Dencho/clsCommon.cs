@@ -516,7 +516,7 @@ namespace Dencho
                     // DBから対象データを取得
                     string strWhere = $" strRegistId = '{strRegistID.Replace("'", "''")}' ";
                     string strOrderBy = "";
-                    DataSet dsData = clsSqliteData.ReadTransaction(strWhere, strOrderBy);
+                    DataSet dsData = clsSqliteData.ReadTable(strWhere, strOrderBy, "", dr["テーブル名"].ToString(), Properties.Settings.Default.DbFilePath);
 
                     // DB検索結果がない場合
                     if (dsData == null || dsData.Tables[0].Rows.Count == 0)

@@ -414,7 +414,7 @@ namespace Dencho
 
         public static int CountTransaction(string strWhere)
         {
-            DataSet dsRecord = ReadTransaction(strWhere, "");
+            DataSet dsRecord = ReadTransaction_Viewer(strWhere, "");
             if (dsRecord != null && dsRecord.Tables.Count > 0)
             {
                 return dsRecord.Tables[0].Rows.Count;

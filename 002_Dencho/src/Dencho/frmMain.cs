@@ -596,6 +596,9 @@ namespace Dencho
                 File.Copy("電帳.db", sfdSave.FileName, true);
                 Properties.Settings.Default["DbFilePath"] = sfdSave.FileName;
                 Properties.Settings.Default.Save();
+                // The template's copy is opened without a password.
+                clsCommon.DbPassword = "";
+                clsSqliteData.UpdateStrcuture();
 
                 //カーソルを待機状態にする
                 Cursor.Current = Cursors.WaitCursor;
@@ -803,11 +806,10 @@ namespace Dencho
             {
                 intFileCount++;
 
-                string extension = Path.GetExtension(filePath).ToLower();
                 // The file name without its extension is the key that finds the registration data.
                 // Files with no match are counted in the total but not imported.
-                DataRow dr = clsCommon.GetTransactionResistData(Path.GetFileName(filePath.Replace(extension, "")));
-                if (dr != null)
+                DataRow dr = clsCommon.GetTransactionResistData(Path.GetFileNameWithoutExtension(filePath));
+                if (dr != null && !dr.IsNull("dTransaction") && !dr.IsNull("strRegistId"))
                 {
                     string strId = dr["strRegistId"].ToString();
                     DateTime dDate = (DateTime)dr["dTransaction"];
@@ -818,7 +820,7 @@ namespace Dencho
                         strSupplier = dr["strDistributor"].ToString();
                     }
                     string strItemCode = "";
-                    string strItemText = "";
+                    string strItemText = dr["strVoucherNo"].ToString();
                     string strItem = "";
                     if (dr["strItem"].ToString() != "")
                     {

@@ -229,15 +229,9 @@ namespace Dencho
               int intRecordStatus = 0;
               int.TryParse(dr["レコードステータス"].ToString(), out intRecordStatus);
 
-              // A fresh checkbox cell replaces the cell for each row, holding whether the flag bit
-              // is set in the record status.
-              DataGridViewCheckBoxCell chkNC = new DataGridViewCheckBoxCell();
-              chkNC.Value = (intRecordStatus & clsCommon.RecordSatusBit_NC) != 0;
-              dataGridView1["chkNC", intDataGridRow] = chkNC;
-
-              DataGridViewCheckBoxCell chkNP = new DataGridViewCheckBoxCell();
-              chkNP.Value = (intRecordStatus & clsCommon.RecordSatusBit_NP) != 0;
-              dataGridView1["chkNP", intDataGridRow] = chkNP;
+              // Each row's checkbox cell holds whether the flag bit is set in the record status.
+              dataGridView1["chkNC", intDataGridRow].Value = (intRecordStatus & clsCommon.RecordSatusBit_NC) != 0;
+              dataGridView1["chkNP", intDataGridRow].Value = (intRecordStatus & clsCommon.RecordSatusBit_NP) != 0;
             }
 
             //金額がマイナスはフレコレ設定
@@ -364,6 +358,11 @@ namespace Dencho
       if (this.txtSearchInvoiceNo.Text.Length > 1)
       {
         strWhere += string.Format(" AND m_Distributor.strInvoiceCode LIKE '{0}%' ", EscapeSqlString(this.txtSearchInvoiceNo.Text));
+      }
+
+      if (this.txtSearchVoucherNo.Text != "")
+      {
+        strWhere += string.Format(" AND strVoucherNo LIKE '%{0}%' ", EscapeSqlString(this.txtSearchVoucherNo.Text));
       }
 
       if (this.txtSearchItem.Text != "")
@@ -509,7 +508,9 @@ namespace Dencho
       var cmb = (ComboBox)sender;
 
       // 銀行取引チェックボタンをオフ
-      if (cmb.SelectedIndex >= 0)
+      // A bank button's SelectedIndex = -1 falls back to 0 (すべて) on the bound combo, which must
+      // not clear that bank again.
+      if (cmb.SelectedIndex > 0)
       {
         // Each bank button that changes here runs its own CheckedChanged handler, and that handler
         // starts a search.
@@ -1713,9 +1714,7 @@ namespace Dencho
 
         if (clsCommon.RestrictionMode)
         {
-          dataGridView1.Columns["chkNC"].Width = 0;
           dataGridView1.Columns["chkNC"].Visible = false;
-          dataGridView1.Columns["chkNP"].Width = 0;
           dataGridView1.Columns["chkNP"].Visible = false;
           dataGridView1.Columns["取引日"].Width = dtpSearchDateUpper.Width;
         }
@@ -1747,9 +1746,7 @@ namespace Dencho
 
         if (clsCommon.RestrictionMode)
         {
-          dataGridView1.Columns["ｲﾝﾎﾞｲｽNo"].Width = 0;
           dataGridView1.Columns["ｲﾝﾎﾞｲｽNo"].Visible = false;
-          dataGridView1.Columns["伝票No"].Width = 0;
           dataGridView1.Columns["伝票No"].Visible = false;
         }
         else
@@ -1764,7 +1761,6 @@ namespace Dencho
         dataGridView1.Columns["備考"].Width = tlpSearchMemo.Width + 5;
         dataGridView1.Columns["備考"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
-        dataGridView1.Columns["テーブル名"].Width = 0;
         dataGridView1.Columns["テーブル名"].Visible = false;
 
         if (this.ParentForm != null && this.ParentForm.WindowState == FormWindowState.Maximized)
