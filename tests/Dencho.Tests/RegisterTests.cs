@@ -1,0 +1,175 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Dencho.Tests
+{
+    /// <summary>
+    /// 登録画面(frmRegister)とそのパネル(uctlRegist)
+    /// </summary>
+    public class RegisterTests
+    {
+        /// <summary>The register screen of a started frmMain, in full mode, on a new database.</summary>
+        static frmRegister OpenRegister()
+        {
+            TestEnv.NewDatabase();
+            clsCommon.RestrictionMode = false;
+            var main = new frmMain();
+            main.Show();
+            return main.MdiChildren.OfType<frmRegister>().Single();
+        }
+
+        static Control Find(Control c, string name) => c.Controls.Find(name, true)[0];
+
+        static uctlRegist Panel(frmRegister frm) => (uctlRegist)((TabControl)Find(frm, "tabControl1")).SelectedTab.Controls[0];
+
+        /// <summary>What the open button, the scanner and a drop do with a file.</summary>
+        static void OpenFile(frmRegister frm, string path) =>
+            typeof(frmRegister).GetMethod("CreateNewTab", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { path });
+
+        static string DrawReceipt()
+        {
+            string path = Path.Combine(TestEnv.NewFolder(), "receipt.png");
+            using (var bmp = new Bitmap(900, 560))
+            using (var g = Graphics.FromImage(bmp))
+            using (var font = new Font("IPAGothic", 36))
+            {
+                g.Clear(Color.White);
+                string[] lines = { "領収書", "株式会社テスト商事", "発行日 2024年4月15日", "合計 1,500 円" };
+                for (int i = 0; i < lines.Length; i++) g.DrawString(lines[i], font, Brushes.Black, 40, 40 + i * 120);
+                bmp.Save(path, ImageFormat.Png);
+            }
+            return path;
+        }
+
+        /// <summary>A saved receipt record, as the list screen finds it.</summary>
+        static string WriteRecord(byte[] image)
+        {
+            string id = "20240415-007";
+            Assert.True(clsSqliteData.WriteTransaction(id, new DateTime(2024, 4, 15), 1, "山田商店", "", "", "文具", "自社", 2200, "", image));
+            return id;
+        }
+
+        static byte[] SmallPng()
+        {
+            var ms = new MemoryStream();
+            using (var bmp = new Bitmap(20, 30)) bmp.Save(ms, ImageFormat.Png);
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void OpenReceiptImage_FillsDateAmountAndIssuer()
+        {
+            var frm = OpenRegister();
+            string path = DrawReceipt();
+
+            OpenFile(frm, path);
+
+            var p = Panel(frm);
+            Assert.Equal(path, p.FilePath);
+            Assert.Equal(new DateTime(2024, 4, 15), ((DateTimePicker)Find(p, "dtpTransactionDate")).Value.Date);
+            Assert.Equal("1500", Find(p, "txtPrice").Text);
+            Assert.Contains("テスト商事", Find(p, "cmbDistributor").Text);
+            Assert.Equal("領収書", Find(p, "cmbTransactionClass").Text);
+            frm.MdiParent.Close();
+        }
+
+        [Fact]
+        public void Regist_WritesRecordWithFileMd5AndAddsMasters()
+        {
+            var frm = OpenRegister();
+            string path = DrawReceipt();
+            OpenFile(frm, path);
+            var p = Panel(frm);
+            string id = p.RegistId;
+            Find(p, "cmbItem").Text = "事務用品";
+            Find(p, "txtInvoiceNo").Text = "T1234567890123";
+
+            Ui.Click(Find(frm, "btnRegist"));
+
+            DataRow r = clsSqliteData.ReadTransaction(" strRegistId = '" + id + "' ", "").Tables[0].Rows[0];
+            Assert.Equal(clsCommon.GetMD5HushValue(File.ReadAllBytes(path)), r["strAuthenticationCode"]);
+            Assert.Equal("1500", r["intPrice"].ToString());
+            Assert.Equal("T1234567890123", clsSqliteData.GetDistributorInvoiceCode(r["strDistributor"].ToString()));
+            Assert.True(clsSqliteData.GetMaterTableCode("m_Item", "事務用品") > 0);
+            Assert.NotEqual(id, Panel(frm).RegistId);
+            frm.MdiParent.Close();
+        }
+
+        [Fact]
+        public void LoadRecord_BringsItBackIntoTabNamedById()
+        {
+            var frm = OpenRegister();
+            string id = WriteRecord(SmallPng());
+
+            frm.LoadRecord(id, "t_Transaction");
+
+            Assert.Equal(id, ((TabControl)Find(frm, "tabControl1")).SelectedTab.Text);
+            var p = Panel(frm);
+            Assert.Equal(id, p.RegistId);
+            Assert.Equal("山田商店", Find(p, "cmbDistributor").Text);
+            Assert.Equal("2200", Find(p, "txtPrice").Text);
+            Assert.NotNull(((PictureBox)Find(p, "picViewer")).Image);
+            Assert.Equal("再登録", Find(frm, "btnRegist").Text);
+            frm.MdiParent.Close();
+        }
+
+        [Fact]
+        public void Regist_RefusesAmountThatIsNoNumber()
+        {
+            var frm = OpenRegister();
+            string id = WriteRecord(SmallPng());
+            frm.LoadRecord(id, "t_Transaction");
+            Find(Panel(frm), "txtPrice").Text = "2千円";
+            using (var answerer = new Ui.Answerer())
+            {
+                Ui.Click(Find(frm, "btnRegist"));
+                Assert.Equal(new[] { "入力エラー:取引金額は数値で入力して下さい。" }, answerer.Messages);
+            }
+            Assert.Equal("2200", clsSqliteData.ReadTransaction(" strRegistId = '" + id + "' ", "").Tables[0].Rows[0]["intPrice"].ToString());
+            frm.MdiParent.Close();
+        }
+
+        [Fact]
+        public void SaveDocumentFile_WritesFileUnderRuleMadeName()
+        {
+            var frm = OpenRegister();
+            byte[] png = SmallPng();
+            string id = WriteRecord(png);
+            frm.LoadRecord(id, "t_Transaction");
+            string dir = TestEnv.NewFolder();
+
+            Assert.True(Panel(frm).SaveDocumentFile(dir));
+
+            string name = clsCommon.CreateTransactionFileName(new DateTime(2024, 4, 15), "山田商店", 2200, "文具", "自社", "", 1, 0, false, "", id);
+            Assert.Equal(png, File.ReadAllBytes(Path.Combine(dir, name + ".PNG")));
+            frm.MdiParent.Close();
+        }
+
+        [Fact]
+        public void BankCsv_IsSavedUnderItsBankClass()
+        {
+            var frm = OpenRegister();
+            int viewed = -1;
+            frm.RequestUpdate += c => viewed = c;
+            string csv = Path.Combine(TestEnv.NewFolder(), "rakuten.csv");
+            File.WriteAllText(csv, string.Join(Environment.NewLine, "取引日,入出金(円),取引後残高(円),入出金内容",
+                "20240105,-1200,48800,カード利用", "20240110,30000,78800,振込"), Encoding.GetEncoding("shift_jis"));
+
+            OpenFile(frm, csv);
+
+            Assert.Equal(22, viewed);
+            DataTable t = clsSqliteData.ReadTransaction(" intTransactionClass = 22 ", " strRegistId ").Tables[0];
+            Assert.Equal(new[] { "20240105-001", "20240110-001" }, t.Rows.Cast<DataRow>().Select(r => r["strRegistId"].ToString()));
+            Assert.Equal(new[] { "-1200", "30000" }, t.Rows.Cast<DataRow>().Select(r => r["intPrice"].ToString()));
+            frm.MdiParent.Close();
+        }
+    }
+}
