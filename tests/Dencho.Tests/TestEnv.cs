@@ -22,7 +22,8 @@ namespace Dencho.Tests
             string dir = NewFolder();
             string db = Path.Combine(dir, "電帳.db");
             File.Copy(Path.Combine(BinDir, "電帳.db"), db);
-            Dencho.Properties.Settings.Default["DbFilePath"] = db;
+            // The program writes its paths with backslashes (clsCommon.WorkDirectory + "電帳.db").
+            Dencho.Properties.Settings.Default["DbFilePath"] = dir + @"\電帳.db";
             clsCommon.DbPassword = "";
             return dir;
         }

@@ -40,8 +40,9 @@ namespace Dencho
                 frm.LoadWindowsSize(2);
             }
 
-            // 登録画面で追加されたマスターを反映する
+            // 登録画面で追加されたマスターと、一覧画面が進めた会計期間を反映する
             UpdateList();
+            LoadSetting();
         }
 
         private void frmMasterManager_Deactivate(object sender, EventArgs e)

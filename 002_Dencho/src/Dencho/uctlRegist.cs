@@ -318,7 +318,7 @@ namespace Dencho
         public void LoadRecord(string strRegistId, string strTableName)
         {
             SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
-            builder.DataSource = Properties.Settings.Default.DbFilePath;
+            builder.DataSource = Properties.Settings.Default.DbFilePath.Replace('\\', Path.DirectorySeparatorChar);
             builder.Mode = SqliteOpenMode.ReadOnly;
             if (clsCommon.DbPassword != "")
             {
