@@ -1,10 +1,12 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace Dencho.Tests
@@ -161,6 +163,40 @@ namespace Dencho.Tests
             Assert.Equal(21, clsSqliteData.GetTransactionClassCode("信用金庫取引情報"));
         }
 
+        /// <summary>新規DBファイル作成 rebuilds the screens: the list and the 配布元 combo hold nothing of the old database.</summary>
+        [Fact]
+        public void NewDbFile_ScreensShowNewDatabase()
+        {
+            string work = NewWorkFolder();
+            Directory.CreateDirectory(work);
+            Licensed();
+            clsSqliteData.WriteMasterTable("m_Distributor", Distributor("旧社"));
+            using (new Ui.Answerer())
+                WithMain(main =>
+                {
+                    ToolStripItemCollection footer = Ui.Find<ToolStrip>(main, "tlsFooter").Items;
+                    footer["一　覧"].PerformClick();
+                    footer["登　録"].PerformClick();
+                    Ui.Menu(main, "tsmiCreateDbFile").PerformClick();
+                    footer["一　覧"].PerformClick();
+                    var list = Ui.Find<DataGridView>(main.MdiChildren.OfType<frmViewer>().Single(), "dataGridView1");
+                    Assert.Equal(0, list.Rows.Count);
+                    var combo = Ui.Find<ComboBox>(main.MdiChildren.OfType<frmRegister>().Single(), "cmbDistributor");
+                    Assert.DoesNotContain("旧社", combo.Items.Cast<clsComboBoxMember>().Select(m => m.Name));
+                });
+        }
+
+        static DataRow Distributor(string name)
+        {
+            var t = new DataTable();
+            t.Columns.Add("intCode", typeof(int));
+            t.Columns.Add("strContents", typeof(string));
+            DataRow r = t.NewRow();
+            r["intCode"] = clsSqliteData.GetMasterTableNewCode("m_Distributor");
+            r["strContents"] = name;
+            return r;
+        }
+
         [Fact]
         public void SelectDbFile_AsksItsPassword()
         {
@@ -214,6 +250,29 @@ namespace Dencho.Tests
                 });
         }
 
+        /// <summary>A setting the program saves comes back at its next start: Mono takes the values
+        /// under an exe's .config, so this runs as an exe whose .config is Dencho.exe's.</summary>
+        [Fact]
+        public void SavedSetting_ComesBackAfterReload()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", TestEnv.NewFolder());
+            string exe = Path.Combine(TestEnv.NewFolder(), "SettingsCheck.exe");
+            var options = new CompilerParameters(new[] { Path.Combine(TestEnv.BinDir, "Dencho.Tests.dll") }, exe) { GenerateExecutable = true };
+            Assert.False(new CSharpCodeProvider().CompileAssemblyFromSource(options,
+                "static class P { static void Main() { Dencho.Tests.SettingsCheck.SaveChangeReload(); } }").Errors.HasErrors);
+            File.Copy(Path.Combine(TestEnv.BinDir, "Dencho.exe.config"), exe + ".config");
+            AppDomain domain = AppDomain.CreateDomain("SettingsCheck", null, new AppDomainSetup { ApplicationBase = TestEnv.BinDir });
+            try
+            {
+                domain.ExecuteAssembly(exe);
+                Assert.Equal(@"C:\db\電帳-Encrypt.db", domain.GetData("DbFilePath"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
         /// <summary>PDF表示選択 is kept in the PdfViewer parameter and read at the next start.</summary>
         [Fact]
         public void PdfViewerChoice_Kept()
@@ -255,6 +314,19 @@ namespace Dencho.Tests
             Assert.Equal(new[] { "old" }, Ids(clsSqliteData.ReadTable("", "", "", "t_Transaction20230401_20240331", db), "strRegistId"));
             Assert.Equal(new[] { "new" }, Ids(clsSqliteData.ReadTransaction("", ""), "strRegistId"));
             Assert.Equal(new[] { "new", "old" }, Ids(clsSqliteData.ReadTransaction_Viewer("", "")));
+        }
+    }
+
+    /// <summary>Run by SavedSetting_ComesBackAfterReload's exe: saves, changes and reloads DbFilePath.</summary>
+    public static class SettingsCheck
+    {
+        public static void SaveChangeReload()
+        {
+            Properties.Settings.Default["DbFilePath"] = @"C:\db\電帳-Encrypt.db";
+            Properties.Settings.Default.Save();
+            Properties.Settings.Default["DbFilePath"] = "";
+            Properties.Settings.Default.Reload();
+            AppDomain.CurrentDomain.SetData("DbFilePath", Properties.Settings.Default.DbFilePath);
         }
     }
 }

@@ -153,22 +153,76 @@ namespace Dencho.Tests
             frm.MdiParent.Close();
         }
 
+        /// <summary>The bank's own CRLF lines; a requester in the description goes to 配布元.</summary>
         [Fact]
         public void BankCsv_IsSavedUnderItsBankClass()
         {
             var frm = OpenRegister();
             int viewed = -1;
             frm.RequestUpdate += c => viewed = c;
-            string csv = Path.Combine(TestEnv.NewFolder(), "rakuten.csv");
-            File.WriteAllText(csv, string.Join(Environment.NewLine, "取引日,入出金(円),取引後残高(円),入出金内容",
-                "20240105,-1200,48800,カード利用", "20240110,30000,78800,振込"), Encoding.GetEncoding("shift_jis"));
 
-            OpenFile(frm, csv);
+            OpenFile(frm, Csv("取引日,入出金(円),取引後残高(円),入出金内容", "20240105,-1200,48800,振込手数料", "20240110,30000,78800,振込（依頼人名：ヤマダ　タロウ）"));
 
             Assert.Equal(22, viewed);
             DataTable t = clsSqliteData.ReadTransaction(" intTransactionClass = 22 ", " strRegistId ").Tables[0];
             Assert.Equal(new[] { "20240105-001", "20240110-001" }, t.Rows.Cast<DataRow>().Select(r => r["strRegistId"].ToString()));
             Assert.Equal(new[] { "-1200", "30000" }, t.Rows.Cast<DataRow>().Select(r => r["intPrice"].ToString()));
+            Assert.Equal("振込手数料", t.Rows[0]["strItem"]);
+            Assert.Equal("ヤマダ　タロウ", t.Rows[1]["strDistributor"]);
+            frm.MdiParent.Close();
+        }
+
+        static string Csv(params string[] lines)
+        {
+            string csv = Path.Combine(TestEnv.NewFolder(), "rakuten.csv");
+            File.WriteAllText(csv, string.Join("\r\n", lines) + "\r\n", Encoding.GetEncoding("shift_jis"));
+            return csv;
+        }
+
+        static string PngFile()
+        {
+            string path = Path.Combine(TestEnv.NewFolder(), "scan.png");
+            File.WriteAllBytes(path, SmallPng());
+            return path;
+        }
+
+        /// <summary>A CSV record dated today leaves the open tab its ID; the tab's document saved
+        /// afterwards is a record of its own.</summary>
+        [Fact]
+        public void BankCsvDatedToday_KeepsOpenTabsDocument()
+        {
+            var frm = OpenRegister();
+            OpenFile(frm, PngFile());
+            var p = Panel(frm);
+            ((ComboBox)Find(p, "cmbTransactionClass")).SelectedIndex = 0;
+            Find(p, "txtPrice").Text = "100";
+
+            OpenFile(frm, Csv("取引日,入出金(円),取引後残高(円),入出金内容", DateTime.Today.ToString("yyyyMMdd") + ",-500,1000,振込手数料"));
+            Ui.Click(Find(frm, "btnRegist"));
+
+            Assert.Equal(1, clsSqliteData.ReadTransaction(" intTransactionClass = 22 ", "").Tables[0].Rows.Count);
+            Assert.Equal(1, clsSqliteData.ReadTransaction(" intTransactionClass <> 22 ", "").Tables[0].Rows.Count);
+            frm.MdiParent.Close();
+        }
+
+        /// <summary>保存 on the only tab leaves it cleared and named New, and the next file opens in
+        /// it under the next ID.</summary>
+        [Fact]
+        public void Regist_OnOnlyTab_LeavesNewTabForNextFile()
+        {
+            var frm = OpenRegister();
+            var tabs = (TabControl)Find(frm, "tabControl1");
+            OpenFile(frm, PngFile());
+            var p = Panel(frm);
+            ((ComboBox)Find(p, "cmbTransactionClass")).SelectedIndex = 0;
+            Find(p, "txtPrice").Text = "100";
+            Ui.Click(Find(frm, "btnRegist"));
+            Assert.Equal("New", tabs.SelectedTab.Text);
+
+            OpenFile(frm, PngFile());
+
+            Assert.Equal(1, tabs.TabPages.Count);
+            Assert.Equal(DateTime.Today.ToString("yyyyMMdd") + "-002", Panel(frm).RegistId);
             frm.MdiParent.Close();
         }
     }

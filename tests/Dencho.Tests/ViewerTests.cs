@@ -92,6 +92,40 @@ namespace Dencho.Tests
             }
         }
 
+        /// <summary>GMO銀行 totals its rows as the other bank buttons do, and 抽出プレビュー refuses it.</summary>
+        [Fact]
+        public void GmoBank_TotalsAndRefusesPreview()
+        {
+            using (var v = Open(() => { Write("g", 500, cls: 24); Write("a"); }))
+            using (var ans = new Ui.Answerer())
+            {
+                Ui.Find<CheckBox>(v, "chkSearchBankGMO").Checked = true;
+                Assert.Equal(new[] { "g" }, Ids(v));
+                Assert.Equal(500.ToString("C"), Total(v));
+                Ui.Click(Ui.Find<Button>(v, "btnPreviewerPdf"));
+                Assert.Equal(new[] { "確認:銀行取引情報は抽出プレビューできません。" }, ans.Messages);
+            }
+        }
+
+        /// <summary>抽出解除 puts the invoice and voucher number boxes back as well.</summary>
+        [Fact]
+        public void Reset_ClearsInvoiceAndVoucherFilters()
+        {
+            using (var v = Open(() => { Write("a", voucher: "V-004"); Write("b"); }))
+            {
+                Ui.Find<TextBox>(v, "txtSearchInvoiceNo").Text = "T5555";
+                Search(v);
+                Assert.Empty(Ids(v));
+                Ui.Click(Ui.Find<Button>(v, "btnSearchReset"));
+                Assert.Equal(new[] { "a", "b" }, Ids(v));
+                Ui.Find<TextBox>(v, "txtSearchVoucherNo").Text = "V-004";
+                Search(v);
+                Assert.Equal(new[] { "a" }, Ids(v));
+                Ui.Click(Ui.Find<Button>(v, "btnSearchReset"));
+                Assert.Equal(new[] { "a", "b" }, Ids(v));
+            }
+        }
+
         /// <summary>今日 lists what was registered today, whatever its transaction date.</summary>
         [Fact]
         public void Today_ListsRecordsRegisteredToday()

@@ -60,8 +60,8 @@ namespace Dencho
 			sr.Dispose();
 			sr = null;
 
-			// ファイルを行に分割
-			this.m_strLines = strData.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+			// ファイルを行に分割（CRLFの行もLFの行も）
+			this.m_strLines = strData.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 
 			// 分類
 			this.m_CsvFormat = ClassifyCsvFile(this.m_strLines);

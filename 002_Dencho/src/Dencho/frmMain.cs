@@ -55,7 +55,7 @@ namespace Dencho
 
             //各文字列格納
             this.Text = "電帳" + (clsCommon.FreeMode ? "Free" : "FreeDx") + (!clsCommon.FreeMode && clsCommon.RestrictionMode ? "(制限モード)" : "");
-            tsslMessage.Text = string.Format("「{0}」{1} - {2} - {3}", name.Name, ver, (new FileInfo(System.Windows.Forms.Application.ExecutablePath)).LastWriteTime.ToString("yyyy/MM/dd HH:mm:dd"), copyright);
+            tsslMessage.Text = string.Format("「{0}」{1} - {2} - {3}", name.Name, ver, (new FileInfo(System.Windows.Forms.Application.ExecutablePath)).LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss"), copyright);
 
             //プログレスバー非表示
             tspbMessage.Visible = false;
@@ -599,13 +599,16 @@ namespace Dencho
                 // The template's copy is opened without a password.
                 clsCommon.DbPassword = "";
                 clsSqliteData.UpdateStrcuture();
+                // The screens are rebuilt for the new database, as DBファイル選択 does.
+                RemoveForm();
+                AddForm();
 
                 //カーソルを待機状態にする
                 Cursor.Current = Cursors.WaitCursor;
                 Application.DoEvents();
 
                 // Only the window size of the screen currently shown is reloaded, plus the list
-                // when that is the current screen. The screens themselves are not rebuilt.
+                // when that is the current screen.
                 for (int intCount = 0; intCount < m_strTitle1.Count; intCount++)
                 {
                     if (tlsHeaderTitle.Text == m_strTitle1[intCount])

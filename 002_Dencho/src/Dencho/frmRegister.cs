@@ -467,6 +467,7 @@ namespace Dencho
             {
                 uctlRegist uctlRegist = GetuctlRegist(tab);
                 uctlRegist.InitInput();
+                RenameTab("New");
             }
 
             // Selection stays at the same index, which now shows the following tab, unless that

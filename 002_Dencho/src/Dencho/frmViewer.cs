@@ -134,7 +134,7 @@ namespace Dencho
         main.LoadWindowsSize(1);
 
         int TransactionClass = this.cmbSearchTransactionClass.SelectedIndex;
-        if (TransactionClass >= 0 && !chkSearchBankShinkin.Checked && !chkSearchBankRakuten.Checked && !chkSearchBankPayPay.Checked)
+        if (TransactionClass >= 0 && !chkSearchBankShinkin.Checked && !chkSearchBankRakuten.Checked && !chkSearchBankPayPay.Checked && !chkSearchBankGMO.Checked)
         {
           string strSelectedValue = "";
           if (this.cmbSearchTransactionClass.Items.Count > 0)
@@ -494,7 +494,7 @@ namespace Dencho
       }
 
       // 銀行以外のチェックボタンをオフ
-      if (chkSearchBankShinkin.Checked || chkSearchBankRakuten.Checked || chkSearchBankPayPay.Checked)
+      if (chkSearchBankShinkin.Checked || chkSearchBankRakuten.Checked || chkSearchBankPayPay.Checked || chkSearchBankGMO.Checked)
       {
         this.cmbSearchTransactionClass.SelectedIndex = -1;
       }
@@ -1069,7 +1069,7 @@ namespace Dencho
     /// </summary>
     private void btnPreviewerPdf_Click(object sender, EventArgs e)
     {
-      if (chkSearchBankShinkin.Checked || chkSearchBankRakuten.Checked || chkSearchBankPayPay.Checked)
+      if (chkSearchBankShinkin.Checked || chkSearchBankRakuten.Checked || chkSearchBankPayPay.Checked || chkSearchBankGMO.Checked)
       {
         MsgBox.Show(this, "銀行取引情報は抽出プレビューできません。", "確認");
         return;
@@ -1679,6 +1679,9 @@ namespace Dencho
       txtSearchItem.Text = "";
       txtSearchReceiver.Text = "";
       txtSearchMemo.Text = "";
+      // インボイスNo 伝票No
+      txtSearchInvoiceNo.Text = "T";
+      txtSearchVoucherNo.Text = "";
 
       
       // 金額
@@ -2026,7 +2029,8 @@ namespace Dencho
       if (cmbSearchTransactionClass.SelectedIndex > 0 ||
           chkSearchBankShinkin.Checked ||
           chkSearchBankRakuten.Checked ||
-          chkSearchBankPayPay.Checked)
+          chkSearchBankPayPay.Checked ||
+          chkSearchBankGMO.Checked)
       {
         int intSum = 0;
         foreach (DataGridViewRow dr in dataGridView1.Rows)

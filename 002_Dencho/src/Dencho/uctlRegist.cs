@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Data.Sqlite;
@@ -385,13 +386,20 @@ namespace Dencho
                     return;
             }
 
+            // 開いているタブの登録IDは、そのタブの書類が後で保存するので使わない
+            var heldIds = ((TabControl)Parent.Parent).TabPages.Cast<TabPage>().SelectMany(t => t.Controls.OfType<uctlRegist>()).Select(u => u.RegistId).ToList();
             foreach (DataRow dr in ca.Record.Rows)
             {
-                // 登録IDは取引日の次の番号（今日の番号は開いているタブが使っている）
+                // 登録IDは取引日の次の空き番号
                 DateTime dt = (DateTime)dr["日付"];
                 int intPrice;
                 int.TryParse(dr["金額"].ToString(), out intPrice);
-                string strRegistId = dt.ToString("yyyyMMdd") + "-" + clsSqliteData.GetLastTranscationNumber(dt).ToString("D3");
+                int intNumber = clsSqliteData.GetLastTranscationNumber(dt);
+                while (heldIds.Contains(dt.ToString("yyyyMMdd") + "-" + intNumber.ToString("D3")))
+                {
+                    intNumber++;
+                }
+                string strRegistId = dt.ToString("yyyyMMdd") + "-" + intNumber.ToString("D3");
                 clsSqliteData.WriteTransaction(strRegistId, dt, intTransactionClass, dr["配布元"].ToString(), "", "", dr["品名"].ToString()
                                                 , dr["配布先"].ToString(), intPrice, dr["備考"].ToString());
             }
