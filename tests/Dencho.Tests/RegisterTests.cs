@@ -179,11 +179,15 @@ namespace Dencho.Tests
             return csv;
         }
 
-        static string PngFile()
+        /// <summary>Opens a scanned image in the register screen and fills in what 保存 needs.</summary>
+        static void OpenScanReadyToSave(frmRegister frm)
         {
             string path = Path.Combine(TestEnv.NewFolder(), "scan.png");
             File.WriteAllBytes(path, SmallPng());
-            return path;
+            OpenFile(frm, path);
+            var p = Panel(frm);
+            ((ComboBox)Find(p, "cmbTransactionClass")).SelectedIndex = 0;
+            Find(p, "txtPrice").Text = "100";
         }
 
         /// <summary>A CSV record dated today leaves the open tab its ID; the tab's document saved
@@ -192,10 +196,7 @@ namespace Dencho.Tests
         public void BankCsvDatedToday_KeepsOpenTabsDocument()
         {
             var frm = OpenRegister();
-            OpenFile(frm, PngFile());
-            var p = Panel(frm);
-            ((ComboBox)Find(p, "cmbTransactionClass")).SelectedIndex = 0;
-            Find(p, "txtPrice").Text = "100";
+            OpenScanReadyToSave(frm);
 
             OpenFile(frm, Csv("取引日,入出金(円),取引後残高(円),入出金内容", DateTime.Today.ToString("yyyyMMdd") + ",-500,1000,振込手数料"));
             Ui.Click(Find(frm, "btnRegist"));
@@ -212,14 +213,11 @@ namespace Dencho.Tests
         {
             var frm = OpenRegister();
             var tabs = (TabControl)Find(frm, "tabControl1");
-            OpenFile(frm, PngFile());
-            var p = Panel(frm);
-            ((ComboBox)Find(p, "cmbTransactionClass")).SelectedIndex = 0;
-            Find(p, "txtPrice").Text = "100";
+            OpenScanReadyToSave(frm);
             Ui.Click(Find(frm, "btnRegist"));
             Assert.Equal("New", tabs.SelectedTab.Text);
 
-            OpenFile(frm, PngFile());
+            OpenScanReadyToSave(frm);
 
             Assert.Equal(1, tabs.TabPages.Count);
             Assert.Equal(DateTime.Today.ToString("yyyyMMdd") + "-002", Panel(frm).RegistId);
