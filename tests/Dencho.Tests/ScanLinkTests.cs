@@ -68,5 +68,29 @@ namespace Dencho.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// The helper's start reserves the scanner. FindWindow finds no ScanSnap Manager here, so
+        /// the reservation stops at "FindWindow Failed": no reserve command is sent after it.
+        /// </summary>
+        [Fact]
+        public void Reserve_ManagerNotFound_SendsNoCommand()
+        {
+            // As the helper's Main does: ShowInTaskbar set first keeps Load from recreating the window.
+            var form = new ImageConnectionsForHome.FormImageConnections { ShowInTaskbar = false };
+            using (var ans = new Ui.Answerer())
+            {
+                try
+                {
+                    form.Show();
+                    Assert.Equal(new[] { "Image Connections:FindWindow Failed" }, ans.Messages);
+                    Assert.False(form.ReserveCommandSuccess);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+        }
     }
 }

@@ -143,7 +143,7 @@ namespace ImageConnectionsForHome
             {
                 // A pending result file is moved before reserving. ResultFilePath is cleared only
                 // when copy and delete both succeed. On an exception the path stays set and the
-                // error is ignored.
+                // error is shown.
                 button_Scan.Enabled = false;
                 try
                 {
@@ -154,10 +154,12 @@ namespace ImageConnectionsForHome
                     ImageConnectionsMain.ResultFilePath = null;
 
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show( "CopyFile failed (" + ex.Message + ")",
+                        "Image Connections", MessageBoxButtons.OK );      // エラー表示
                 }
+                button_Scan.Enabled = true;
             }
             /* リスナ のウィンドウハンドルを検索する */
             // ImageConnectionsリスナーのウィンドウハンドルを予め取得する
@@ -192,6 +194,7 @@ namespace ImageConnectionsForHome
                     MessageBox.Show("FindWindow Failed",
                     "Image Connections", MessageBoxButtons.OK);      // エラー表示
                     this.Invoke(new ButtonEnabledDelegate(ButtonEnabled));
+                    return( false );
                 }
             }
             int    ret = 0;                            // 受信値
@@ -931,6 +934,7 @@ namespace ImageConnectionsForHome
             // thread waits until the exe exits.
             pfuSsMonSdkProcess.WaitForExit();
             exitcode = pfuSsMonSdkProcess.ExitCode;
+            pfuSsMonSdkProcess.Dispose();
 
             return (exitcode);
         }
