@@ -81,10 +81,10 @@ class clsLog
         // ログを出力する
         try
         {
-            StreamWriter sw = new StreamWriter(strFilePath, true, enc);
-            sw.WriteLine(strAddString);
-            sw.Close();
-            sw = null;
+            using (StreamWriter sw = new StreamWriter(strFilePath, true, enc))
+            {
+                sw.WriteLine(strAddString);
+            }
         }
         catch (Exception)
         {
@@ -94,30 +94,32 @@ class clsLog
         // 古いログ削除
         try
         {
-            // Cleanup always scans the startup log folder, even when FolderPath points somewhere
-            // else.
-            DirectoryInfo di = new DirectoryInfo(Application.StartupPath + @"\log\");
+            // Cleanup scans the same folder the log is written to (FolderPath).
+            DirectoryInfo di = new DirectoryInfo(m_strFolderPath);
             FileInfo[] fi = di.GetFiles(Application.ProductName + "*.log");
 
             if (fi.Length != 0)
             {
                 foreach (FileInfo finfo in fi)
                 {
-                    // FileInfo.ToString() gives the name as the file was enumerated, which starts
-                    // with the product name, so the eight characters after it are the yyyyMMdd
-                    // stamp.
-                    string strFileName = finfo.ToString();
+                    // The name starts with the product name, so the eight characters after it are
+                    // the yyyyMMdd stamp.
+                    string strFileName = finfo.Name;
 
                     // A log named "App20240115.log" gives "20240115", then "2024/01/15" after both
-                    // inserts; a name too short or not a date throws and ends cleanup for every
-                    // remaining file.
+                    // inserts; a name too short or not a date is skipped and cleanup goes on.
+                    if (strFileName.Length < Application.ProductName.Length + 8)
+                    {
+                        continue;
+                    }
                     strFileName = strFileName.Substring(Application.ProductName.Length, 8);
                     strFileName = strFileName.Insert(4, "/");
                     strFileName = strFileName.Insert(7, "/");
 
                     // Only whole days count, so with the default of 90 a file is kept until it is
                     // more than 90 full days old.
-                    if ((DateTime.Now - DateTime.Parse(strFileName)).Days > m_intLogKeepDay)
+                    DateTime dtFile;
+                    if (DateTime.TryParse(strFileName, out dtFile) && (DateTime.Now - dtFile).Days > m_intLogKeepDay)
                     {
                         finfo.Delete();
                     }

@@ -72,8 +72,10 @@ using SQLitePCL;
                     builder.Password = strPassword;
                 }
 
-                // A failed Open still leaves the new, unopened connection in the field, so the
-                // closed-state checks below reject later calls.
+                // A connection still open from an earlier Open is closed first. A failed Open still
+                // leaves the new, unopened connection in the field, so the closed-state checks below
+                // reject later calls.
+                Close();
                 m_cnn = new SqliteConnection();
         
                 m_cnn.ConnectionString = builder.ToString();
@@ -256,16 +258,16 @@ using SQLitePCL;
 
                         try
                         {
-                            // Integer columns, including long, are reparsed as int; values out of
-                            // int range or not numeric become 0 instead of an error.
+                            // Integer columns, including long, are reparsed as long; NULL stays
+                            // DBNull instead of becoming 0.
                             if ( (columnType == typeof(Int32)) 
                                 || (columnType == typeof(Int16))
                                 || (columnType == typeof(int))
                                 || (columnType == typeof(long))
                                 )
                             {
-                                int value1 = 0;
-                                row[columnName] = ((int.TryParse(columnValue.ToString(), out value1)) ? value1 : 0);
+                                long value1 = 0;
+                                row[columnName] = ((long.TryParse(columnValue.ToString(), out value1)) ? (object)value1 : DBNull.Value);
                             }
                             else
                             {
@@ -360,8 +362,9 @@ using SQLitePCL;
                     builder.Password = strPassword;
                 }
 
-                // CreateDb replaces any existing connection in the field without closing it, and
+                // CreateDb closes any existing connection in the field before replacing it, and
                 // opens or creates the file in one step.
+                Close();
                 m_cnn = new SqliteConnection(builder.ToString());
 
                 m_cnn.Open();

@@ -101,5 +101,25 @@ namespace Dencho.Tests
             Assert.True(clsSqliteData.WriteTransaction("20250401-001", new DateTime(2025, 4, 1), 1, "山田商店", "", "", "", "", 1000, ""));
             Assert.True(clsSqliteData.ExistTransaction("strRegistId = '20250401-001'", strBackupDir + "\\電帳BK.db"));
         }
+
+        /// <summary>
+        /// 電子証明区分なしで書いた配布元は、読むと区分が空のままで、int を超えるコードもそのまま読める。
+        /// </summary>
+        [Fact]
+        public void Distributor_NullAndLongInteger_ReadBackUnchanged()
+        {
+            TestEnv.NewDatabase();
+            DataTable dt = new DataTable();
+            dt.Columns.Add("intCode", typeof(long));
+            dt.Columns.Add("strContents", typeof(string));
+            DataRow dr = dt.NewRow();
+            dr["intCode"] = 3000000000L;
+            dr["strContents"] = "山田商店";
+            Assert.True(clsSqliteData.WriteMasterTable("m_Distributor", dr));
+
+            DataRow drRead = clsSqliteData.ReadMasterTable("m_Distributor", "", "").Tables[0].Rows[0];
+            Assert.Equal(3000000000L, drRead["intCode"]);
+            Assert.True(drRead.IsNull("intCertificationCode"));
+        }
     }
 }
