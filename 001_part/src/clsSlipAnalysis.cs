@@ -39,9 +39,8 @@ namespace 情報抽出
         /// <returns>追加できた場合はtrue、できなかった場合はfalse</returns>
         public static bool AddItem(string strContents, clsSlipAnalysis.Parameter parameter, string strValue)
         {
-            // Stays true even when no field matches strContents, so a true result does not mean a
-            // value was added.
-            bool b_ret = true;
+            // Stays false when no field matches strContents or the parameter has no case below.
+            bool b_ret = false;
 
             // Every condition whose Contents equals strContents gets the value, so duplicate field
             // names would all receive it.
@@ -80,6 +79,7 @@ namespace 情報抽出
                         m_ConditionsForFindItems[i].AddItem(clsConditionsForFindItems.Parameter.UnnecessaryPattern, strValue);
                         break;
                 }
+                b_ret = parameter != Parameter.PriorityComparisonMethod;
             }
 
             return b_ret;
@@ -162,10 +162,8 @@ namespace 情報抽出
                             {
                                 continue;
                             }
-                            // IndexOf finds the first occurrence of the matched text, so when the
-                            // same text appears twice on a line both hits get the column of the
-                            // first.
-                            int index = lines[i].IndexOf(match.Value);
+                            // Each hit takes the column of its own position on the line.
+                            int index = match.Index;
                             string strCol=lines[i].Substring(0, index);
                             DataRow dr = dt.NewRow();
                             dr["項目"] = strContents;
@@ -325,7 +323,7 @@ namespace 情報抽出
                             dt.Rows[iIndex]["キーワード"] = keyword;
                             dt.Rows[iIndex]["キーワード距離"] = dist1;
                         }
-                        if (CompareKeywordPriority(strContents, dt.Rows[iIndex]["除外キーワード"].ToString(), keyword2) > 0)
+                        if (GetExcludedKeywordPriority(strContents, dt.Rows[iIndex]["除外キーワード"].ToString()) > GetExcludedKeywordPriority(strContents, keyword2))
                         {
                             dt.Rows[iIndex]["除外キーワード"] = keyword2;
                             dt.Rows[iIndex]["除外キーワード距離"] = dist2;
@@ -395,7 +393,7 @@ namespace 情報抽出
                 {
                     continue;
                 }
-                else if (iRowNum != rowumKeyword && CalcDistance(iRowNum, rowumKeyword, iColNum, colNumKeyword) > 10)
+                else if (iRowNum != rowumKeyword && CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum) > 10)
                 {
                     continue;
                 }
@@ -409,7 +407,7 @@ namespace 情報抽出
                     keyword = keyword_Word;
                     distance = CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum);
                 }
-                else if (CompareKeywordPriority(strContents, keyword, keyword_Word) == 0 && distance > CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum))
+                else if (keyword == keyword_Word && distance > CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum))
                 {
                     distance = CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum);
                 }
@@ -473,10 +471,9 @@ namespace 情報抽出
             UInt32 excludedKeywordDist = (UInt32)drOrganize["除外キーワード距離"];
             UInt32 excludedKeywordPriority = (UInt32)GetExcludedKeywordPriority(strContents, strKeyword2);
             // The excluded-keyword term is added only when an excluded keyword was found, meaning
-            // its index is below 10; its factor (10 - distance) assumes a distance of at most 10.
-            // GetKeyword's filter only guarantees that when the hit and the keyword are on
-            // different lines.
-            if (excludedKeywordPriority < 10)
+            // its index is below 10, within a distance of 10; on the same line GetKeyword lets
+            // farther keywords through, and those add nothing.
+            if (excludedKeywordPriority < 10 && excludedKeywordDist < 10)
             {
                 totalPoint += 10 * (10 - excludedKeywordPriority) * (10 - excludedKeywordDist);
             }
@@ -851,7 +848,7 @@ namespace 情報抽出
             // 種別の探す要因
             new clsConditionsForFindItems("種別",
             // Index0.キーワード
-            new string[] { "領収(書|証)", "請求書", "納品書", "発注書", "見積書","経費","契約書","決算書","元帳","仕訳帳","現金出納帳","売掛金","固定資産台帳"},
+            new string[] { "領収", "請求書", "納品書", "発注書", "見積書","経費","契約書","決算書","元帳","仕訳帳","現金出納帳","売掛金","固定資産台帳"},
             // Index1.キーパターン
             new string[] { "領\\s*収\\s*(書|証)", "請\\s*求\\s*書", "納\\s*品\\s*書", "発\\s*注\\s*書", "見\\s*積\\s*書","経\\s*費","契\\s*約\\s*書", "決\\s*算\\s*書","元\\s*帳", "仕\\s*訳\\s*帳", "現金出納帳", "売\\s*掛\\s*金","固定資産台帳"},
             // Index2.除外キーワード

@@ -19,10 +19,10 @@ namespace 情報抽出
 
             // Expects Japanese data files in a "traineddata" folder relative to the working
             // directory; a new engine is built on every call.
-            var engine = new Engine("traineddata", "jpn", EngineMode.Default);
+            using (var engine = new Engine("traineddata", "jpn", EngineMode.Default))
             using (var image = TesseractOCR.Pix.Image.LoadFromMemory(bImg))
+            using (var page = engine.Process(image))
             {
-                var page = engine.Process(image);
                 // The engine ends lines with bare LF; Windows text boxes need CRLF.
                 temp = page.Text.Replace("\n", "\r\n");
             }
@@ -38,11 +38,12 @@ namespace 情報抽出
             Image img = Image.FromFile(strPath);
             ImageConverter imgConv = new ImageConverter();
             byte[] bImg = (byte[])imgConv.ConvertTo(img, typeof(byte[]));
+            img.Dispose();
 
-            var engine = new Engine("traineddata", "jpn", EngineMode.Default);
+            using (var engine = new Engine("traineddata", "jpn", EngineMode.Default))
             using (var image = TesseractOCR.Pix.Image.LoadFromMemory(bImg))
+            using (var page = engine.Process(image))
             {
-                var page = engine.Process(image);
                 temp = page.Text.Replace("\n","\r\n");
             }
 

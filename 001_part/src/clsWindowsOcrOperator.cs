@@ -22,6 +22,7 @@ namespace 情報抽出
             Bitmap bmp = new Bitmap(strPath);
             MemoryStream memoryStream = new MemoryStream();
             bmp.Save(memoryStream, ImageFormat.Bmp);
+            bmp.Dispose();
 
             // GetBuffer returns the whole backing array, which can be longer than the written BMP
             // data; the decoder reads the BMP header for the size.

@@ -92,9 +92,16 @@ namespace TesseractOCR
     /// <summary>
     /// 認識結果のページ
     /// </summary>
-    public class Page
+    public class Page : IDisposable
     {
         internal Engine m_engine;
+
+        /// <summary>
+        /// 結果はエンジンが持つので、ここで解放するものはない
+        /// </summary>
+        public void Dispose()
+        {
+        }
 
         /// <summary>
         /// 認識した文字列(行末は LF)

@@ -98,6 +98,31 @@ namespace Dencho.Tests
         }
 
         /// <summary>
+        /// Both overloads free their engine, so repeated calls do not each keep the Japanese data
+        /// (tens of MB) loaded.
+        /// </summary>
+        [Fact]
+        public void TesseractOcr_FreesItsEngineOnEveryCall()
+        {
+            Directory.SetCurrentDirectory(TestEnv.BinDir);
+            var ocr = new clsTesseractOcrOperator();
+            Bitmap bmp = DrawText();
+            string strPath = Path.Combine(TestEnv.NewFolder(), "text.png");
+            bmp.Save(strPath, System.Drawing.Imaging.ImageFormat.Png);
+            ocr.RecognizeText(bmp);
+            ocr.RecognizeText(strPath);
+            long lngBefore = System.Diagnostics.Process.GetCurrentProcess().WorkingSet64;
+
+            for (int i = 0; i < 2; i++)
+            {
+                ocr.RecognizeText(bmp);
+                ocr.RecognizeText(strPath);
+            }
+
+            Assert.True(System.Diagnostics.Process.GetCurrentProcess().WorkingSet64 - lngBefore < 30 * 1024 * 1024);
+        }
+
+        /// <summary>
         /// The Windows OCR path (snapshot, recognition, GetLines) reads the Japanese words, and
         /// GetLines puts the two words of the upper row on one line and the lower row on the next.
         /// </summary>
