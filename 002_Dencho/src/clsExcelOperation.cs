@@ -296,12 +296,8 @@ public class clsExcelOperation
         bool bRetValue = true;
         try
         {
-            // ブックを追加
-            xlsBooks.Add(Type.Missing);
-            // This assumes the new book is the first one in the collection, which holds only while
-            // this instance has no other book open. After OpenExcelFile, index 1 would be the
-            // opened book, not the new one.
-            xlsBook = xlsBooks[1];
+            // ブックを追加（追加したブックを操作対象にする）
+            xlsBook = xlsBooks.Add(Type.Missing);
 
             // Sheetsのポインタを取得
             xlsSheets = xlsBook.Sheets;
@@ -328,13 +324,14 @@ public class clsExcelOperation
         Boolean bRetValue = false;
         try
         {
-            // The whole collection is scanned with no early exit, and a match is only ever made by
-            // name. An int argument is compared as its text (3 becomes "3"), so an index only
-            // matches a sheet literally named that way. A null argument throws and is logged as
-            // false.
+            // The whole collection is scanned with no early exit. An int argument is a 1-based
+            // index, as xlsSheets[objSheet] takes it; any other value is matched by name. A null
+            // argument throws and is logged as false.
+            int intIndex = 0;
             foreach (_Worksheet worksheet in xlsSheets)
             {
-                if (worksheet.Name == objSheet.ToString())
+                intIndex++;
+                if (objSheet is int ? (int)objSheet == intIndex : worksheet.Name == objSheet.ToString())
                 {
                     bRetValue = true;
                 }

@@ -30,7 +30,8 @@ namespace Dencho.Tests
         public static void Click(Control c) => Call(c, "OnClick", EventArgs.Empty);
 
         /// <summary>From a timer: folder dialog picks Folder (on the desktop), file dialog takes File,
-        /// password dialog the next Passwords, a message box goes to Messages; other forms close.</summary>
+        /// password dialog the next Passwords (cancelled when none is left), a message box goes to
+        /// Messages; other forms close.</summary>
         public sealed class Answerer : IDisposable
         {
             public string Folder, File;
@@ -49,7 +50,11 @@ namespace Dencho.Tests
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal);
                 if (f == null) return;
                 Forms.Add(f.GetType());
-                if (f is dlgInputPassword || f is dlgPdfPassword)
+                if ((f is dlgInputPassword || f is dlgPdfPassword) && Passwords.Count == 0)
+                {
+                    f.Close();
+                }
+                else if (f is dlgInputPassword || f is dlgPdfPassword)
                 {
                     foreach (Control txt in new[] { "txtPassword", "txtNewPassword" }.SelectMany(n => f.Controls.Find(n, true)).Where(t => t.Visible))
                     {
@@ -284,6 +289,17 @@ namespace Dencho.Tests
             WithMain(main => Assert.True(clsCommon.PdfViewer));
         }
 
+        /// <summary>PDF表示選択 also after the start's password was cancelled, with no screens built.</summary>
+        [Fact]
+        public void PdfViewerChoice_WithoutScreens()
+        {
+            Licensed();
+            Properties.Settings.Default["DbFilePath"] = Encrypted("pw");
+            using (new Ui.Answerer())
+                WithMain(main => Ui.Menu(main, "tsmiAcrobatReader").PerformClick());
+            Assert.True(clsCommon.PdfViewer);
+        }
+
         /// <summary>After MinutesUntilLocking idle minutes the password is asked until it is right.</summary>
         [Fact]
         public void AutoLock_UnlocksWithPassword()
@@ -314,6 +330,20 @@ namespace Dencho.Tests
             Assert.Equal(new[] { "old" }, Ids(clsSqliteData.ReadTable("", "", "", "t_Transaction20230401_20240331", db), "strRegistId"));
             Assert.Equal(new[] { "new" }, Ids(clsSqliteData.ReadTransaction("", ""), "strRegistId"));
             Assert.Equal(new[] { "new", "old" }, Ids(clsSqliteData.ReadTransaction_Viewer("", "")));
+        }
+
+        /// <summary>DB分割 moves a record before the period whole, memo, voucher number and status too, into an archive file.</summary>
+        [Fact]
+        public void DivideDb_MovesWholeRecordsIntoArchiveFile()
+        {
+            Directory.CreateDirectory(NewWorkFolder());
+            TestEnv.NewDatabase();
+            clsSqliteData.WriteTransaction("old", new DateTime(2023, 5, 1), 1, "ACME", "", "V-9", "紙", "私", 100, "メモ", new byte[] { 1, 2, 3 });
+            clsSqliteData.SetTransactionRecordStatus("old", clsCommon.RecordSatusBit_NC);
+            Assert.True(clsSqliteData.DivideDb());
+            DataRow r = clsSqliteData.ReadTransaction("", "", clsCommon.WorkDirectory + "電帳Archive20230401-20240331.db").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { "old", "V-9", "メモ", "2" }, new[] { "strRegistId", "strVoucherNo", "strMemo", "intRecordStatus" }.Select(c => r[c].ToString()));
+            Assert.Empty(Ids(clsSqliteData.ReadTransaction("", ""), "strRegistId"));
         }
     }
 

@@ -179,6 +179,38 @@ namespace Dencho.Tests
             return csv;
         }
 
+        /// <summary>A transfer-format file (header, data, trailer and end records) gives its
+        /// transfers, dated by the header's month and day.</summary>
+        [Fact]
+        public void ZenginCsv_GivesTransfersDatedByHeader()
+        {
+            var ca = new clsCsvAnalyze(Csv("1,21,0,1234567890,ｶ)ﾃｽﾄｼｮｳｼﾞ,0415,0001,ﾐｽﾞﾎ,001,ﾎﾝﾃﾝ,1,1234567,",
+                "2,0009,ﾐﾂｲｽﾐﾄﾓ,123,ｼﾌﾞﾔ,,1,7654321,ﾔﾏﾀﾞ ﾀﾛｳ,30000,0,,,7,,", "8,1,30000,", "9,"));
+
+            Assert.Equal(clsCsvAnalyze.CSVFormat.Zengin, ca.Format);
+            DataRow r = ca.Record.Rows.Cast<DataRow>().Single();
+            Assert.Equal(new DateTime(DateTime.Today.Year, 4, 15), r["日付"]);
+            Assert.Equal("ｶ)ﾃｽﾄｼｮｳｼﾞ ﾔﾏﾀﾞ ﾀﾛｳ 30000", r["配布元"] + " " + r["配布先"] + " " + r["金額"]);
+        }
+
+        /// <summary>エクスポート's bank CSVs: a record with 品名 and 配布先 (and 配布元) still gets
+        /// its amount and names.</summary>
+        [Fact]
+        public void BankExport_WritesRecordsWithItemAndReceiver()
+        {
+            TestEnv.NewDatabase();
+            clsCommon.RestrictionMode = false;
+            clsSqliteData.UpdateStrcuture();
+            clsSqliteData.WriteTransaction("r", new DateTime(2024, 4, 15), 22, "", "", "", "振込手数料", "楽天", -165, "");
+            clsSqliteData.WriteTransaction("s", new DateTime(2024, 4, 15), 21, "ACME", "", "", "家賃", "大家", -80000, "");
+            string dir = TestEnv.NewFolder();
+
+            clsCommon.ExportDb(clsSqliteData.ReadTransaction_Viewer("", " `取引日` ASC ").Tables[0], dir, false);
+
+            Assert.Equal("20240415,-165, ,振込手数料,", File.ReadAllLines(Path.Combine(dir, "楽天銀行取引情報.csv")).Single());
+            Assert.Equal("2024/04/15,家賃,ACME,-80000, ", File.ReadAllLines(Path.Combine(dir, "信用金庫取引情報.csv")).Single());
+        }
+
         /// <summary>Opens a scanned image in the register screen and fills in what 保存 needs.</summary>
         static void OpenScanReadyToSave(frmRegister frm)
         {

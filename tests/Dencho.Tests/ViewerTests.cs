@@ -239,6 +239,21 @@ namespace Dencho.Tests
             }
         }
 
+        /// <summary>抽出プレビュー with nothing listed writes no file and says so.</summary>
+        [Fact]
+        public void ExtractPreview_NothingListedWritesNoFile()
+        {
+            string desk = TestEnv.NewFolder();
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desk);
+            using (var v = Open(() => { }))
+            using (var ans = new Ui.Answerer())
+            {
+                Ui.Click(Ui.Find<Button>(v, "btnPreviewerPdf"));
+                Assert.Empty(Directory.GetFiles(desk, "*.pdf"));
+                Assert.Contains("(0／0)", ans.Messages.Single());
+            }
+        }
+
         /// <summary>ダウンロード: the filtered records to the chosen folder, named by the file-name rule.</summary>
         [Fact]
         public void Download_ExportsFilteredRecords()

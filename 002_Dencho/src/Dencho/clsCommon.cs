@@ -523,7 +523,7 @@ namespace Dencho
                     {
                         // エラーデータ
                         string strFilePath = strFolderPath + @"\エラー情報.csv";
-                        sw = new StreamWriter(strFilePath, false, Encoding.UTF8);
+                        sw = new StreamWriter(strFilePath, true, Encoding.UTF8);
                         sw.Write($"識別番号：{strRegistID}…　DB検索なし");
                         sw.WriteLine();
                         sw.Close();
@@ -588,6 +588,7 @@ namespace Dencho
                 sw.Close();
             }
             Cursor.Current = Cursors.Default;
+            bOut = iOutAll == iOut;
 
 
             if (bMessage)

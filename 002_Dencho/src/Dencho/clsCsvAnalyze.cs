@@ -108,8 +108,9 @@ namespace Dencho
 		{
 			CSVFormat   ret = CSVFormat.Non;
 
-			// The first line with 4, 6 or 12 fields decides the format, and later lines are not
-			// looked at. Split(',') ignores quotes, so a quoted comma changes the count.
+			// The first line with 4, 6 or 12 fields, or a transfer-format header record, decides the
+			// format, and later lines are not looked at. Split(',') ignores quotes, so a quoted
+			// comma changes the count.
 			foreach (string s in strLines)
 			{
 				string[]    ss  = s.Split(',');
@@ -135,6 +136,12 @@ namespace Dencho
 				else if(ss.Length == 12)
 				{
 					ret = CSVFormat.PayPay;
+					break;
+				}
+				// 全銀フォーマットのヘッダーレコード(1)
+				else if(ss.Length == 13 && ss[0] == "1")
+				{
+					ret = CSVFormat.Zengin;
 					break;
 				}
 			}
@@ -393,11 +400,12 @@ namespace Dencho
 		public DataTable GetZenginRecord(string[] strLines)
 		{
 			// Name and date come from the last header record (type 1). Data records (type 2) that
-			// follow reuse them until the next header.
+			// follow reuse them until the next header. The header date is month and day (MMDD) and
+			// is taken in the current year; a data record with no such date before it is skipped.
 			DataTable   dtRecord    = CreateDatatable();
 
 			string      strFromName = "";
-			string      strTradeDate = "";
+			DateTime?   dtTradeDate = null;
 
 			// 解析開始
 			foreach (string s in strLines)
@@ -407,7 +415,8 @@ namespace Dencho
 				if(ss.Length == 13 && ss[0] == "1")
 				{
 					strFromName     = ss[4];
-					strTradeDate    = ss[5];
+					DateTime    dt;
+					dtTradeDate     = DateTime.TryParseExact(DateTime.Today.Year + ss[5], "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out dt) ? dt : (DateTime?)null;
 				}
 				// データレコード(2)
 				else if(ss.Length == 16 && ss[0] == "2")
@@ -415,7 +424,11 @@ namespace Dencho
 					DataRow dataRow = dtRecord.NewRow();
 
 					// 日付
-					dataRow["日付"]     = strTradeDate;
+					if(dtTradeDate == null)
+					{
+						continue;				// 次の行を処理
+					}
+					dataRow["日付"]     = dtTradeDate.Value;
 
 					// 金額
 					int         intMoney    = 0;
@@ -585,8 +598,8 @@ namespace Dencho
 							sw.Write(strTo + "（依頼人名：" + strFrom + "）");
 						}
 					}
-					// 入金処理
-					else if(strTo == "")
+					// 品名がある場合（入金処理）
+					else
 					{
 						// 項目２：入金記録
 						sw.Write(money);
@@ -667,8 +680,8 @@ namespace Dencho
 						// 項目４：配布先
 						sw.Write(strTo);
 					}
-					// 入金処理
-					else if(strTo == "")
+					// 品名、配布元がある場合（入金処理）
+					else
 					{
 						// 項目２：品名記録
 						sw.Write(strName);

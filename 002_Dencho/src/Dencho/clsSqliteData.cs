@@ -64,9 +64,9 @@ namespace Dencho
             string strWhere = "";
 
             clsSqlite Sqlite = new clsSqlite();
-            if (!Sqlite.Open(Properties.Settings.Default.DbFilePath, clsCommon.DbPassword))
+            if (!Sqlite.Open(strDbPath, clsCommon.DbPassword))
             {
-                clsLog.FileSave("ファイルを開くことができませんでした。path:" + Properties.Settings.Default.DbFilePath);
+                clsLog.FileSave("ファイルを開くことができませんでした。path:" + strDbPath);
                 return false;
             }
 
@@ -147,6 +147,7 @@ namespace Dencho
             {
                 bResult = Sqlite.WriteRecord(strSql);
             }
+            Sqlite.Close();
 
             return bResult;
         }
@@ -344,12 +345,12 @@ namespace Dencho
             bool bResult = true;
 
             string strWhere = string.Format(" strRegistId = '{0}' ", EscapeSqlValue(strRegistId));
-            DeleteTransaction(strWhere, Properties.Settings.Default.DbFilePath);
+            bResult = DeleteTransaction(strWhere, Properties.Settings.Default.DbFilePath);
 
             if (clsCommon.CheckDbBackup())
             {
                 string strDbBackupPath = ReadParameter("BackupPathDb") + "\\電帳BK.db";
-                DeleteTransaction(strWhere, strDbBackupPath);
+                bResult &= DeleteTransaction(strWhere, strDbBackupPath);
             }
 
             return bResult;
@@ -580,6 +581,7 @@ namespace Dencho
 
             strSql = string.Format(" SELECT * FROM sqlite_master WHERE (name LIKE 't_Transaction%') AND (name <> 't_Transaction') ORDER BY name; ");
             dsRecord = Sqlite.ReadRecord(strSql);
+            Sqlite.Close();
 
             return dsRecord;
         }
@@ -1515,7 +1517,7 @@ namespace Dencho
                             continue;
                         }
 
-                        bool bResult2 = WriteTransaction(strRegistId, dtTransaction, intTransactionClass, strDistributor, strInvoiceNo, strVoucherNo, strItem, strReciever, intPrice, strMemo, bImage, strArchiveDbPath);
+                        bool bResult2 = WriteTable(dr, "t_Transaction", strArchiveDbPath);
                         if (bResult2)
                         {
                             DeleteTransaction(strRegistId);
@@ -1601,9 +1603,9 @@ namespace Dencho
             string strTableName = "t_Transaction";
             string strColumnName = "dTransaction";
 
+            clsSqlite Sqlite = new clsSqlite();
             try
             {
-                clsSqlite Sqlite = new clsSqlite();
                 if (!Sqlite.Open(Properties.Settings.Default.DbFilePath, clsCommon.DbPassword))
                 {
                     clsLog.FileSave("ファイルを開くことができませんでした。path:" + Properties.Settings.Default.DbFilePath);
@@ -1767,6 +1769,10 @@ namespace Dencho
                 bResult = false;
                 clsLog.FileSave(string.Format("ex:{0}", ex.ToString()));
                 MessageBox.Show("テーブル分割中に例外エラーが発生しました。ex" + ex.ToString());
+            }
+            finally
+            {
+                Sqlite.Close();
             }
             return bResult;
         }
@@ -2066,7 +2072,7 @@ namespace Dencho
                             }
                             else
                             {
-                                strSql += string.Format(" '{0}' ", EscapeSqlValue(drData[strColumn]));
+                                strSql += drData[strColumn] == DBNull.Value ? " null " : string.Format(" '{0}' ", EscapeSqlValue(drData[strColumn]));
                             }
                             strSql += string.Format(",", drData[strColumn]);
                         }

@@ -191,7 +191,7 @@ namespace Dencho
 			this.Padding = new System.Windows.Forms.Padding(5);
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "PDFパスワード入力";
-			this.Activated += new System.EventHandler(this.dlgInputPassword_Activated);
+			this.Shown += new System.EventHandler(this.dlgInputPassword_Shown);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.dlgPdfPassword_FormClosing);
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.dlgInputPassword_MouseMove);
 			this.tlpForm.ResumeLayout(false);
@@ -273,10 +273,10 @@ namespace Dencho
 		}
 
 		// 初期位置の表示
-		private void dlgInputPassword_Activated(object sender, System.EventArgs e)
+		private void dlgInputPassword_Shown(object sender, System.EventArgs e)
 		{
-			// Activated fires every time the form regains focus, so switching away and back clears
-			// the typed password and re-centres the form.
+			// Shown fires once, when the form is first displayed, so switching away and back keeps
+			// the typed password and the form's place.
 			this.txtPassword.Text = "";
 
 			if (this.Owner == null)

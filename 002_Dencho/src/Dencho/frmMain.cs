@@ -921,9 +921,12 @@ namespace Dencho
         {
             clsCommon.PdfViewer = false;
             // Stored in the current database, so each database keeps its own viewer choice.
-            // frmRegister at index 0 switches viewer at once.
+            // frmRegister at index 0, when the screens exist, switches viewer at once.
             clsSqliteData.WriteParameter("PdfViewer", "PdfiumViewer");
-            ((frmRegister)m_frm1[0]).UpdatePdfReader();
+            if (m_frm1.Count > 0)
+            {
+                ((frmRegister)m_frm1[0]).UpdatePdfReader();
+            }
         }
 
         /// <summary>
@@ -935,7 +938,10 @@ namespace Dencho
         {
             clsCommon.PdfViewer = true;
             clsSqliteData.WriteParameter("PdfViewer", "AcrobatReader");
-            ((frmRegister)m_frm1[0]).UpdatePdfReader();
+            if (m_frm1.Count > 0)
+            {
+                ((frmRegister)m_frm1[0]).UpdatePdfReader();
+            }
         }
 
         /// <summary>

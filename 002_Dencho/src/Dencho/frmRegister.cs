@@ -101,13 +101,13 @@ namespace Dencho
                 }
             }
 
-            // With several tabs, ClearTab handles them. With one, only its control is closed,
-            // because DeleteTabPage would just clear it.
+            // With several tabs, ClearTab removes all but the last. The last one's control is then
+            // closed, because DeleteTabPage would just clear it.
             if (tabControl1.TabPages.Count > 1)
             {
                 ClearTab();
             }
-            else if (tabControl1.TabPages.Count == 1)
+            if (tabControl1.TabPages.Count == 1)
             {
                 uctlRegist uctlRegist = GetuctlRegist();
                 uctlRegist.Close();
@@ -235,6 +235,10 @@ namespace Dencho
 
                 //タブは閉じる
                 DeleteTabPage();
+                if (RequestUpdate != null)
+                {
+                    RequestUpdate(0);
+                }
             }
             else
             {
@@ -325,7 +329,7 @@ namespace Dencho
 
         private void lnkBrivoNixHP_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            lnkYoutube.LinkVisited = true;
+            lnkBrivoNixHP.LinkVisited = true;
             System.Diagnostics.Process.Start("http://vendor.example/");
         }
 
@@ -337,13 +341,13 @@ namespace Dencho
 
         private void lnkInvoiceNo_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            lnkYoutube.LinkVisited = true;
+            lnkInvoiceNo.LinkVisited = true;
             System.Diagnostics.Process.Start("https://www.invoice-kohyo.nta.go.jp/");
         }
 
         private void lnkHelp_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            lnkYoutube.LinkVisited = true;
+            lnkHelp.LinkVisited = true;
             System.Diagnostics.Process.Start("http://vendor.example/download-soft/manual/");
         }
 

@@ -1193,7 +1193,11 @@ namespace Dencho
         intOutputRow++;
       }
 
-      outputDocument.Save(dlgSave.FileName);
+      // A document with no pages cannot be saved: no file is written when no row was output.
+      if (outputDocument.PageCount > 0)
+      {
+        outputDocument.Save(dlgSave.FileName);
+      }
       outputDocument.Close();
 
       Cursor.Current = Cursors.Default;
@@ -1861,6 +1865,8 @@ namespace Dencho
             // 画面サイズは適当です
             dialog.ClientSize = new Size(400, 600);
             dialog.ShowDialog();
+            dialog.Dispose();
+            pd.Dispose();
           }
         }
       }
