@@ -107,6 +107,23 @@ namespace Dencho.Tests
             }
         }
 
+        /// <summary>GMO銀行 checked over a chosen class stays the filter when the list is activated again.</summary>
+        [Fact]
+        public void GmoBank_KeptWhenListIsActivatedAgain()
+        {
+            TestEnv.NewDatabase();
+            clsCommon.RestrictionMode = false;
+            MainWindowTests.WithMain(main =>
+            {
+                var v = main.MdiChildren.OfType<frmViewer>().Single();
+                v.Show();
+                Ui.Find<ComboBox>(v, "cmbSearchTransactionClass").SelectedIndex = 1;
+                Ui.Find<CheckBox>(v, "chkSearchBankGMO").Checked = true;
+                Ui.Call(v, "frmViewer_Activated", v, EventArgs.Empty);
+                Assert.True(Ui.Find<CheckBox>(v, "chkSearchBankGMO").Checked);
+            });
+        }
+
         /// <summary>抽出解除 puts the invoice and voucher number boxes back as well.</summary>
         [Fact]
         public void Reset_ClearsInvoiceAndVoucherFilters()
