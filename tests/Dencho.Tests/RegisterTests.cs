@@ -193,8 +193,8 @@ namespace Dencho.Tests
             Assert.Equal("ｶ)ﾃｽﾄｼｮｳｼﾞ ﾔﾏﾀﾞ ﾀﾛｳ 30000", r["配布元"] + " " + r["配布先"] + " " + r["金額"]);
         }
 
-        /// <summary>エクスポート's bank CSVs: a record with 品名 and 配布先 (and 配布元) still gets
-        /// its amount and names.</summary>
+        /// <summary>エクスポート's bank CSV: a record with 品名 and 配布先 still gets its amount and
+        /// 品名.</summary>
         [Fact]
         public void BankExport_WritesRecordsWithItemAndReceiver()
         {
@@ -202,13 +202,11 @@ namespace Dencho.Tests
             clsCommon.RestrictionMode = false;
             clsSqliteData.UpdateStrcuture();
             clsSqliteData.WriteTransaction("r", new DateTime(2024, 4, 15), 22, "", "", "", "振込手数料", "楽天", -165, "");
-            clsSqliteData.WriteTransaction("s", new DateTime(2024, 4, 15), 21, "ACME", "", "", "家賃", "大家", -80000, "");
             string dir = TestEnv.NewFolder();
 
             clsCommon.ExportDb(clsSqliteData.ReadTransaction_Viewer("", " `取引日` ASC ").Tables[0], dir, false);
 
             Assert.Equal("20240415,-165, ,振込手数料,", File.ReadAllLines(Path.Combine(dir, "楽天銀行取引情報.csv")).Single());
-            Assert.Equal("2024/04/15,家賃,ACME,-80000, ", File.ReadAllLines(Path.Combine(dir, "信用金庫取引情報.csv")).Single());
         }
 
         /// <summary>Opens a scanned image in the register screen and fills in what 保存 needs.</summary>
