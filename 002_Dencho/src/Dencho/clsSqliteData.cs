@@ -1482,35 +1482,18 @@ namespace Dencho
                         
                         DateTime dtTransaction = clsCommon.Conv_dTransactionToDate(dr["dTransaction"].ToString());
 
-                        string strDistributor = "";
-                        if (dr["strDistributor"].ToString() != "")
-                        {
-                            strDistributor = dr["strDistributor"].ToString();
-                        }
-                        string strInvoiceNo = "";
-                        string strVoucherNo = "";
-                        string strItem = "";
-                        if (dr["strItem"].ToString() != "")
-                        {
-                            strItem = dr["strItem"].ToString();
-                        }
+                        // The row is copied whole by WriteTable; these checks only skip rows whose
+                        // amount, class or date can't be read.
                         int intPrice = 0;
                         if (!int.TryParse(dr["intPrice"].ToString(), out intPrice))
                         {
                             continue;
-                        }
-                        string strReciever = "";
-                        if (dr["strReciever"].ToString() != "")
-                        {
-                            strReciever = dr["strReciever"].ToString();
                         }
                         int intTransactionClass = 0;
                         if (!int.TryParse(dr["intTransactionClass"].ToString(), out intTransactionClass))
                         {
                             continue;
                         }
-                        string strMemo = "";
-                        byte[] bImage = dr["blobImage"] as byte[];
 
                         if (dtTransaction == default(DateTime))
                         {
