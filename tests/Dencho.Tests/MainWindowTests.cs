@@ -50,12 +50,13 @@ namespace Dencho.Tests
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal);
                 if (f == null) return;
                 Forms.Add(f.GetType());
-                if ((f is dlgInputPassword || f is dlgPdfPassword) && Passwords.Count == 0)
+                if (f is dlgInputPassword || f is dlgPdfPassword)
                 {
-                    f.Close();
-                }
-                else if (f is dlgInputPassword || f is dlgPdfPassword)
-                {
+                    if (Passwords.Count == 0)
+                    {
+                        f.Close();
+                        return;
+                    }
                     foreach (Control txt in new[] { "txtPassword", "txtNewPassword" }.SelectMany(n => f.Controls.Find(n, true)).Where(t => t.Visible))
                     {
                         txt.Text = Passwords[0];
