@@ -266,8 +266,8 @@ using SQLitePCL;
                                 || (columnType == typeof(long))
                                 )
                             {
-                                long value1 = 0;
-                                row[columnName] = ((long.TryParse(columnValue.ToString(), out value1)) ? (object)value1 : DBNull.Value);
+                                long longValue = 0;
+                                row[columnName] = ((long.TryParse(columnValue.ToString(), out longValue)) ? (object)longValue : DBNull.Value);
                             }
                             else
                             {
