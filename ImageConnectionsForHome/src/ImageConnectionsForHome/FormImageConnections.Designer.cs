@@ -29,7 +29,7 @@ namespace ImageConnectionsForHome
         private void InitializeComponent()
         {
             this.button_Scan = new System.Windows.Forms.Button();
-            this.listBox1 = new System.Windows.Forms.ListBox();
+            this.listBox_Files = new System.Windows.Forms.ListBox();
             this.button_Open = new System.Windows.Forms.Button();
             this.button_Close = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
@@ -47,16 +47,16 @@ namespace ImageConnectionsForHome
             this.button_Scan.UseVisualStyleBackColor = true;
             this.button_Scan.Click += new System.EventHandler(this.button_Scan_Click);
             // 
-            // listBox1
+            // listBox_Files
             // 
-            this.listBox1.FormattingEnabled = true;
-            this.listBox1.HorizontalScrollbar = true;
-            this.listBox1.ItemHeight = 12;
-            this.listBox1.Location = new System.Drawing.Point(13, 30);
-            this.listBox1.Name = "listBox1";
-            this.listBox1.Size = new System.Drawing.Size(302, 268);
-            this.listBox1.TabIndex = 1;
-            this.listBox1.DoubleClick += new System.EventHandler(this.listBox1_DoubleClick);
+            this.listBox_Files.FormattingEnabled = true;
+            this.listBox_Files.HorizontalScrollbar = true;
+            this.listBox_Files.ItemHeight = 12;
+            this.listBox_Files.Location = new System.Drawing.Point(13, 30);
+            this.listBox_Files.Name = "listBox_Files";
+            this.listBox_Files.Size = new System.Drawing.Size(302, 268);
+            this.listBox_Files.TabIndex = 1;
+            this.listBox_Files.DoubleClick += new System.EventHandler(this.listBox_Files_DoubleClick);
             // 
             // button_Open
             // 
@@ -117,7 +117,7 @@ namespace ImageConnectionsForHome
             this.Controls.Add(this.label1);
             this.Controls.Add(this.button_Close);
             this.Controls.Add(this.button_Open);
-            this.Controls.Add(this.listBox1);
+            this.Controls.Add(this.listBox_Files);
             this.Controls.Add(this.button_Scan);
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(442, 366);
@@ -136,7 +136,7 @@ namespace ImageConnectionsForHome
         #endregion
 
         private System.Windows.Forms.Button button_Scan;
-        private System.Windows.Forms.ListBox listBox1;
+        private System.Windows.Forms.ListBox listBox_Files;
         private System.Windows.Forms.Button button_Open;
         private System.Windows.Forms.Button button_Close;
         private System.Windows.Forms.Label label1;

@@ -112,7 +112,7 @@ namespace ImageConnectionsForHome
             get
             {
                 // The count includes card data files and drops to zero on Clear.
-                return( listBox1.Items.Count );
+                return( listBox_Files.Items.Count );
             }
         }
         /// <summary>
@@ -364,7 +364,7 @@ namespace ImageConnectionsForHome
             } else {
                 // List entries are destination names, so joining them to TempDirectory gives the
                 // moved files.
-                str = ImageConnectionsMain.TempDirectory.ToString() + "\\" + listBox1.Items[idx].ToString();
+                str = ImageConnectionsMain.TempDirectory.ToString() + "\\" + listBox_Files.Items[idx].ToString();
             }
             return( str );
         }
@@ -373,7 +373,7 @@ namespace ImageConnectionsForHome
         /// </summary>
         public void ListClear()
         {
-            listBox1.Items.Clear();
+            listBox_Files.Items.Clear();
         }
         /// <summary>
         /// フォームロード
@@ -432,9 +432,9 @@ namespace ImageConnectionsForHome
         /// </summary>
         private void button_Open_Click(object sender, EventArgs e)
         {
-            if( listBox1.SelectedItem != null ) {
+            if( listBox_Files.SelectedItem != null ) {
                 // ファイル名
-                string s = ImageConnectionsMain.TempDirectory.ToString() + "\\" + listBox1.SelectedItem.ToString();
+                string s = ImageConnectionsMain.TempDirectory.ToString() + "\\" + listBox_Files.SelectedItem.ToString();
                 try {
                     // ファイルオープン
                     Process.Start( s );
@@ -453,7 +453,7 @@ namespace ImageConnectionsForHome
         /// <summary>
         /// リストボックス ダブルクリック
         /// </summary>
-        private void listBox1_DoubleClick(object sender, EventArgs e)
+        private void listBox_Files_DoubleClick(object sender, EventArgs e)
         {
             button_Open_Click(sender, e);
         }
@@ -665,7 +665,7 @@ namespace ImageConnectionsForHome
                     }
 
                     // ファイルリストに追加
-                    listBox1.Items.Add(sFileName);
+                    listBox_Files.Items.Add(sFileName);
                     // 使用データファイルリストに追加
                     useFileList.Add(sFileName);
 
@@ -709,7 +709,7 @@ namespace ImageConnectionsForHome
                         }
 
                         // ファイルリストに追加
-                        listBox1.Items.Add(sFileName);
+                        listBox_Files.Items.Add(sFileName);
 
                         // ファイル移動	(フォルダを変えて移動)
                         File.Move(sFilePath, sDestFilePath);
