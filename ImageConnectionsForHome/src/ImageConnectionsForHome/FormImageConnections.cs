@@ -163,7 +163,7 @@ namespace ImageConnectionsForHome
             }
             /* リスナ のウィンドウハンドルを検索する */
             // ImageConnectionsリスナーのウィンドウハンドルを予め取得する
-            IntPtr hWnd = (IntPtr)ImageConnectionsMain.FindWindow( "ScanSnap Manager MainWndClass", null );
+            IntPtr hWnd = ImageConnectionsMain.FindWindow( "ScanSnap Manager MainWndClass", null );
             if( hWnd == IntPtr.Zero ) {
                 string SsHome = GetSsHomePath();
                 if (!string.IsNullOrEmpty(SsHome))
@@ -178,7 +178,7 @@ namespace ImageConnectionsForHome
                         {
                             Thread.Sleep(500);
 
-                            hWnd = (IntPtr)ImageConnectionsMain.FindWindow("ScanSnap Manager MainWndClass", null);
+                            hWnd = ImageConnectionsMain.FindWindow("ScanSnap Manager MainWndClass", null);
                             if (hWnd != IntPtr.Zero)
                             {
                                 break; // forループを抜ける
@@ -272,7 +272,7 @@ namespace ImageConnectionsForHome
 
                 /* リスナ のウィンドウハンドルを検索する */
                 // ImageConnectionsリスナーのウィンドウハンドルを予め取得する
-                IntPtr hWnd = (IntPtr)ImageConnectionsMain.FindWindow( "ScanSnap Manager MainWndClass", null );
+                IntPtr hWnd = ImageConnectionsMain.FindWindow( "ScanSnap Manager MainWndClass", null );
                 if( hWnd == IntPtr.Zero ) {
                     string SsHome = GetSsHomePath();
                     if (!string.IsNullOrEmpty(SsHome))
@@ -285,7 +285,7 @@ namespace ImageConnectionsForHome
                             {
                                 Thread.Sleep(500);
 
-                                hWnd = (IntPtr)ImageConnectionsMain.FindWindow("ScanSnap Manager MainWndClass", null);
+                                hWnd = ImageConnectionsMain.FindWindow("ScanSnap Manager MainWndClass", null);
                                 if (hWnd != IntPtr.Zero)
                                 {
                                     break; // forループを抜ける
@@ -525,7 +525,7 @@ namespace ImageConnectionsForHome
             this.Invoke( new ButtonDisableDelegate( ButtonDisable ) );
             /* リスナ のウィンドウハンドルを検索する */
             // ImageConnectionsリスナーのウィンドウハンドルを予め取得する
-            IntPtr hWnd = (IntPtr)ImageConnectionsMain.FindWindow("ScanSnap Manager MainWndClass", null);
+            IntPtr hWnd = ImageConnectionsMain.FindWindow("ScanSnap Manager MainWndClass", null);
             if (hWnd == IntPtr.Zero)
             {
                 string SsHome = GetSsHomePath();
@@ -539,7 +539,7 @@ namespace ImageConnectionsForHome
                         {
                             Thread.Sleep(500);
 
-                            hWnd = (IntPtr)ImageConnectionsMain.FindWindow("ScanSnap Manager MainWndClass", null);
+                            hWnd = ImageConnectionsMain.FindWindow("ScanSnap Manager MainWndClass", null);
                             if (hWnd != IntPtr.Zero)
                             {
                                 break; // forループを抜ける
