@@ -830,7 +830,7 @@ namespace ImageConnectionsForHome
             string sRegPath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\PfuSsMon.exe";
             uint dwBufferSize;                  // データバッファ サイズ
             // This initial value is overwritten by RegOpenKeyEx.
-            UIntPtr hKeyResult = (UIntPtr)(0x80000002);
+            UIntPtr hKeyResult = HKEY_LOCAL_MACHINE;
             int ret =						// 戻値
                     RegOpenKeyEx(
                         HKEY_LOCAL_MACHINE,          // 親キー
@@ -875,7 +875,7 @@ namespace ImageConnectionsForHome
         {
             string sRegPath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\PfuSsMonSdk.exe";
             uint dwBufferSize;                  // データバッファ サイズ
-            UIntPtr hKeyResult = (UIntPtr)(0x80000002);
+            UIntPtr hKeyResult = HKEY_LOCAL_MACHINE;
             int ret =						// 戻値
                     RegOpenKeyEx(
                         HKEY_LOCAL_MACHINE,          // 親キー
