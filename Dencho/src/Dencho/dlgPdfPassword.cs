@@ -241,7 +241,7 @@ namespace Dencho
 			// Flag 0 is MF_BYCOMMAND, so SC_CLOSE is taken as a command ID and not a position.
 			// Removing the item also disables the title-bar close button, leaving OK and Cancel as
 			// the ways out.
-			RemoveMenu(hMenu, SC_CLOSE,	0);
+			RemoveMenu(hMenu, SC_CLOSE,	MF_BYCOMMAND);
 		}
 		#endregion
 
