@@ -191,9 +191,9 @@ namespace Dencho
 			this.Padding = new System.Windows.Forms.Padding(5);
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "PDFパスワード入力";
-			this.Shown += new System.EventHandler(this.dlgInputPassword_Shown);
+			this.Shown += new System.EventHandler(this.dlgPdfPassword_Shown);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.dlgPdfPassword_FormClosing);
-			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.dlgInputPassword_MouseMove);
+			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.dlgPdfPassword_MouseMove);
 			this.tlpForm.ResumeLayout(false);
 			this.tlpForm.PerformLayout();
 			this.tableLayoutPanel1.ResumeLayout(false);
@@ -273,7 +273,7 @@ namespace Dencho
 		}
 
 		// 初期位置の表示
-		private void dlgInputPassword_Shown(object sender, System.EventArgs e)
+		private void dlgPdfPassword_Shown(object sender, System.EventArgs e)
 		{
 			// Shown fires once, when the form is first displayed, so switching away and back keeps
 			// the typed password and the form's place.
@@ -297,7 +297,7 @@ namespace Dencho
 		}
 
 		// マウスの動きを監視して、最終操作時刻を記憶する
-		private void dlgInputPassword_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void dlgPdfPassword_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			clsCommon.LastOperationTime = DateTime.Now;
 		}
