@@ -37,25 +37,25 @@ namespace Dencho
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(dlgPdfPassword));
 			this.tlpForm = new System.Windows.Forms.TableLayoutPanel();
-			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+			this.tlpPassword = new System.Windows.Forms.TableLayoutPanel();
 			this.chkVisualization = new System.Windows.Forms.CheckBox();
 			this.txtPassword = new System.Windows.Forms.TextBox();
 			this.lblPassword = new System.Windows.Forms.Label();
-			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
+			this.tlpButtons = new System.Windows.Forms.TableLayoutPanel();
 			this.btnCancel = new System.Windows.Forms.Button();
 			this.btnOk = new System.Windows.Forms.Button();
 			this.txtMessage = new System.Windows.Forms.TextBox();
 			this.tlpForm.SuspendLayout();
-			this.tableLayoutPanel1.SuspendLayout();
-			this.tableLayoutPanel2.SuspendLayout();
+			this.tlpPassword.SuspendLayout();
+			this.tlpButtons.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// tlpForm
 			// 
 			this.tlpForm.ColumnCount = 1;
 			this.tlpForm.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-			this.tlpForm.Controls.Add(this.tableLayoutPanel1, 0, 0);
-			this.tlpForm.Controls.Add(this.tableLayoutPanel2, 0, 2);
+			this.tlpForm.Controls.Add(this.tlpPassword, 0, 0);
+			this.tlpForm.Controls.Add(this.tlpButtons, 0, 2);
 			this.tlpForm.Controls.Add(this.txtMessage, 0, 1);
 			this.tlpForm.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tlpForm.Location = new System.Drawing.Point(5, 5);
@@ -68,22 +68,22 @@ namespace Dencho
 			this.tlpForm.Size = new System.Drawing.Size(424, 150);
 			this.tlpForm.TabIndex = 0;
 			// 
-			// tableLayoutPanel1
+			// tlpPassword
 			// 
-			this.tableLayoutPanel1.ColumnCount = 3;
-			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
-			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
-			this.tableLayoutPanel1.Controls.Add(this.chkVisualization, 2, 0);
-			this.tableLayoutPanel1.Controls.Add(this.txtPassword, 1, 0);
-			this.tableLayoutPanel1.Controls.Add(this.lblPassword, 0, 0);
-			this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tableLayoutPanel1.Location = new System.Drawing.Point(3, 3);
-			this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-			this.tableLayoutPanel1.RowCount = 1;
-			this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-			this.tableLayoutPanel1.Size = new System.Drawing.Size(418, 34);
-			this.tableLayoutPanel1.TabIndex = 8;
+			this.tlpPassword.ColumnCount = 3;
+			this.tlpPassword.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+			this.tlpPassword.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.tlpPassword.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 130F));
+			this.tlpPassword.Controls.Add(this.chkVisualization, 2, 0);
+			this.tlpPassword.Controls.Add(this.txtPassword, 1, 0);
+			this.tlpPassword.Controls.Add(this.lblPassword, 0, 0);
+			this.tlpPassword.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tlpPassword.Location = new System.Drawing.Point(3, 3);
+			this.tlpPassword.Name = "tlpPassword";
+			this.tlpPassword.RowCount = 1;
+			this.tlpPassword.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.tlpPassword.Size = new System.Drawing.Size(418, 34);
+			this.tlpPassword.TabIndex = 8;
 			// 
 			// chkVisualization
 			// 
@@ -125,20 +125,20 @@ namespace Dencho
 			this.lblPassword.Text = "パスワード：";
 			this.lblPassword.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
-			// tableLayoutPanel2
+			// tlpButtons
 			// 
-			this.tableLayoutPanel2.ColumnCount = 2;
-			this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel2.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel2.Controls.Add(this.btnCancel, 1, 0);
-			this.tableLayoutPanel2.Controls.Add(this.btnOk, 0, 0);
-			this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.tableLayoutPanel2.Location = new System.Drawing.Point(3, 113);
-			this.tableLayoutPanel2.Name = "tableLayoutPanel2";
-			this.tableLayoutPanel2.RowCount = 1;
-			this.tableLayoutPanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-			this.tableLayoutPanel2.Size = new System.Drawing.Size(418, 34);
-			this.tableLayoutPanel2.TabIndex = 9;
+			this.tlpButtons.ColumnCount = 2;
+			this.tlpButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.tlpButtons.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.tlpButtons.Controls.Add(this.btnCancel, 1, 0);
+			this.tlpButtons.Controls.Add(this.btnOk, 0, 0);
+			this.tlpButtons.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tlpButtons.Location = new System.Drawing.Point(3, 113);
+			this.tlpButtons.Name = "tlpButtons";
+			this.tlpButtons.RowCount = 1;
+			this.tlpButtons.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+			this.tlpButtons.Size = new System.Drawing.Size(418, 34);
+			this.tlpButtons.TabIndex = 9;
 			// 
 			// btnCancel
 			// 
@@ -196,9 +196,9 @@ namespace Dencho
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.dlgPdfPassword_MouseMove);
 			this.tlpForm.ResumeLayout(false);
 			this.tlpForm.PerformLayout();
-			this.tableLayoutPanel1.ResumeLayout(false);
-			this.tableLayoutPanel1.PerformLayout();
-			this.tableLayoutPanel2.ResumeLayout(false);
+			this.tlpPassword.ResumeLayout(false);
+			this.tlpPassword.PerformLayout();
+			this.tlpButtons.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
 		#endregion
@@ -207,8 +207,8 @@ namespace Dencho
 		private System.Windows.Forms.Button btnOk;
 		private System.Windows.Forms.TextBox txtPassword;
 		private System.Windows.Forms.CheckBox chkVisualization;
-		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
+		private System.Windows.Forms.TableLayoutPanel tlpPassword;
+		private System.Windows.Forms.TableLayoutPanel tlpButtons;
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.TextBox txtMessage;
 
