@@ -103,10 +103,10 @@ namespace 情報抽出
                         // Two words count as on the same row when their bottoms or their vertical
                         // centers differ by less than a fifth of the taller height, e.g. under 4
                         // px for 20 px high words.
-                        double d1 = Math.Abs(lstList[i].BoundingRect.Bottom - word.BoundingRect.Bottom);
-                        double d2 = ((lstList[i].BoundingRect.Height > word.BoundingRect.Height) ? lstList[i].BoundingRect.Height : word.BoundingRect.Height) / 5;
-                        double d3 = Math.Abs((lstList[i].BoundingRect.Bottom + lstList[i].BoundingRect.Top) / 2 - (word.BoundingRect.Bottom + word.BoundingRect.Top) / 2);
-                        double d4 = ((lstList[i].BoundingRect.Height > word.BoundingRect.Height) ? lstList[i].BoundingRect.Height : word.BoundingRect.Height) / 5;
+                        double bottomGap = Math.Abs(lstList[i].BoundingRect.Bottom - word.BoundingRect.Bottom);
+                        double bottomLimit = ((lstList[i].BoundingRect.Height > word.BoundingRect.Height) ? lstList[i].BoundingRect.Height : word.BoundingRect.Height) / 5;
+                        double centerGap = Math.Abs((lstList[i].BoundingRect.Bottom + lstList[i].BoundingRect.Top) / 2 - (word.BoundingRect.Bottom + word.BoundingRect.Top) / 2);
+                        double centerLimit = ((lstList[i].BoundingRect.Height > word.BoundingRect.Height) ? lstList[i].BoundingRect.Height : word.BoundingRect.Height) / 5;
 
                         // A comma and a long vowel mark never decide placement against each other;
                         // the scan moves on past them.
@@ -117,7 +117,7 @@ namespace 情報抽出
                             continue;
                         }
 
-                        if (d1 > d2 && d3 > d4)
+                        if (bottomGap > bottomLimit && centerGap > centerLimit)
                         {
                             // On different rows, the new word goes before the first word lying
                             // lower on the page.
@@ -126,7 +126,7 @@ namespace 情報抽出
                                 break;
                             }
                         }
-                        else if(d1 < d2 || d3 < d4)
+                        else if(bottomGap < bottomLimit || centerGap < centerLimit)
                         {
                             // On the same row, the new word goes before the first word to its
                             // right.
@@ -156,13 +156,13 @@ namespace 情報抽出
                     continue;
                 }
 
-                double d1 = Math.Abs(lstList[i].BoundingRect.Bottom - lstList[i - 1].BoundingRect.Bottom);
-                double d2 = ((lstList[i].BoundingRect.Height > lstList[i-1].BoundingRect.Height) ? lstList[i].BoundingRect.Height : lstList[i-1].BoundingRect.Height) / 5;
-                double d3 = Math.Abs((lstList[i].BoundingRect.Bottom + lstList[i].BoundingRect.Top) / 2 - (lstList[i - 1].BoundingRect.Bottom + lstList[i - 1].BoundingRect.Top) / 2);
-                double d4 = ((lstList[i].BoundingRect.Height > lstList[i-1].BoundingRect.Height) ? lstList[i].BoundingRect.Height : lstList[i-1].BoundingRect.Height) / 5;
-                double d5 = Math.Abs(lstList[i].BoundingRect.Left - lstList[i - 1].BoundingRect.Left);
-                double d6 = lstList[i-1].BoundingRect.Width * 3;
-                double d7 = lstList[i - 1].BoundingRect.Width * 9;
+                double bottomGap = Math.Abs(lstList[i].BoundingRect.Bottom - lstList[i - 1].BoundingRect.Bottom);
+                double bottomLimit = ((lstList[i].BoundingRect.Height > lstList[i-1].BoundingRect.Height) ? lstList[i].BoundingRect.Height : lstList[i-1].BoundingRect.Height) / 5;
+                double centerGap = Math.Abs((lstList[i].BoundingRect.Bottom + lstList[i].BoundingRect.Top) / 2 - (lstList[i - 1].BoundingRect.Bottom + lstList[i - 1].BoundingRect.Top) / 2);
+                double centerLimit = ((lstList[i].BoundingRect.Height > lstList[i-1].BoundingRect.Height) ? lstList[i].BoundingRect.Height : lstList[i-1].BoundingRect.Height) / 5;
+                double leftGap = Math.Abs(lstList[i].BoundingRect.Left - lstList[i - 1].BoundingRect.Left);
+                double spaceWidth = lstList[i-1].BoundingRect.Width * 3;
+                double tabWidth = lstList[i - 1].BoundingRect.Width * 9;
 
                 // Commas and long vowel marks are joined directly with no separator, whatever
                 // their position.
@@ -179,20 +179,20 @@ namespace 情報抽出
                 }
 
                 // A different row starts a new line.
-                if (d1 > d2 && d3 > d4)
+                if (bottomGap > bottomLimit && centerGap > centerLimit)
                 {
                     temp = temp + "\r\n" + lstList[i].Text;
                 }
-                else if(d5 > d7)
+                else if(leftGap > tabWidth)
                 {
                     temp = temp + "\t" + lstList[i].Text;
                 }
-                else if (d5 > d6)
+                else if (leftGap > spaceWidth)
                 {
                     string s = "";
                     // Between three and nine widths, one space per three widths, rounded up: a gap
                     // of 7 widths gives 7/3 ≈ 2.33, so 3 spaces.
-                    for (int j = 0; j < d5 / d6; j++)
+                    for (int j = 0; j < leftGap / spaceWidth; j++)
                     {
                         s = s + " ";
                     }
