@@ -41,14 +41,14 @@ namespace 情報抽出
         /// Decodes BMP bytes into a SoftwareBitmap; any decode failure yields null rather than an
         /// exception.
         /// </summary>
-        private async Task<SoftwareBitmap> ConvSoftwareSnapShot(byte[] b)
+        private async Task<SoftwareBitmap> ConvSoftwareSnapShot(byte[] bImg)
         {
             SoftwareBitmap softwareBitmap = null;
             try
 			{
 				try
                 {
-                    using (MemoryStream ms = new MemoryStream(b))
+                    using (MemoryStream ms = new MemoryStream(bImg))
                     using (var IstreamWithContentType = ms.AsRandomAccessStream())
                     {
                         var decoder = await Windows.Graphics.Imaging.BitmapDecoder.CreateAsync(IstreamWithContentType);
