@@ -386,30 +386,30 @@ namespace 情報抽出
             foreach (DataRow drKeyWord in dtKeyWord.Rows)
             {
                 string keyword_Item = (string)drKeyWord["項目"];
-                UInt32 rowumKeyword = (UInt32)drKeyWord["行数"];
+                UInt32 rowNumKeyword = (UInt32)drKeyWord["行数"];
                 UInt32 colNumKeyword = (UInt32)drKeyWord["列数"];
                 string keyword_Word = drKeyWord["キーワード"].ToString();
                 if (strContents != keyword_Item)
                 {
                     continue;
                 }
-                else if (iRowNum != rowumKeyword && CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum) > 10)
+                else if (iRowNum != rowNumKeyword && CalcDistance(rowNumKeyword, iRowNum, colNumKeyword, iColNum) > 10)
                 {
                     continue;
                 }
                 else if (keyword == "")
                 {
                     keyword = keyword_Word;
-                    distance = CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum);
+                    distance = CalcDistance(rowNumKeyword, iRowNum, colNumKeyword, iColNum);
                 }
                 else if (CompareKeywordPriority(strContents, keyword, keyword_Word) > 0)
                 {
                     keyword = keyword_Word;
-                    distance = CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum);
+                    distance = CalcDistance(rowNumKeyword, iRowNum, colNumKeyword, iColNum);
                 }
-                else if (keyword == keyword_Word && distance > CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum))
+                else if (keyword == keyword_Word && distance > CalcDistance(rowNumKeyword, iRowNum, colNumKeyword, iColNum))
                 {
-                    distance = CalcDistance(rowumKeyword, iRowNum, colNumKeyword, iColNum);
+                    distance = CalcDistance(rowNumKeyword, iRowNum, colNumKeyword, iColNum);
                 }
             }
         }
@@ -653,26 +653,26 @@ namespace 情報抽出
                     }
                     else if (pri == Priority.LineNumOrderAsc)
                     {
-                        UInt32 decInt = (UInt32)dr["行番号上"];
-                        UInt32 decInt1 = (UInt32)dt.Rows[iIndex]["行番号上"];
-                        if (decInt < decInt1)
+                        UInt32 lineNum = (UInt32)dr["行番号上"];
+                        UInt32 lineNum1 = (UInt32)dt.Rows[iIndex]["行番号上"];
+                        if (lineNum < lineNum1)
                         {
                             dt.Rows[iIndex].ItemArray = dr.ItemArray;
                         }
-                        if (decInt != decInt1)
+                        if (lineNum != lineNum1)
                         {
                             break;
                         }
                     }
                     else if (pri == Priority.LineNumOrderDesc)
                     {
-                        UInt32 decInt = (UInt32)dr["行番号下"];
-                        UInt32 decInt1 = (UInt32)dt.Rows[iIndex]["行番号下"];
-                        if (decInt > decInt1)
+                        UInt32 lineNum = (UInt32)dr["行番号下"];
+                        UInt32 lineNum1 = (UInt32)dt.Rows[iIndex]["行番号下"];
+                        if (lineNum > lineNum1)
                         {
                             dt.Rows[iIndex].ItemArray = dr.ItemArray;
                         }
-                        if (decInt != decInt1)
+                        if (lineNum != lineNum1)
                         {
                             break;
                         }
