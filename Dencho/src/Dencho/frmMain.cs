@@ -1063,42 +1063,42 @@ namespace Dencho
         public void StoreWindowsSize(int idx)
         {
             FormWindowState WindowState;
-            int strWidth;
-            int strHeight;
-            int strLeft;
-            int strTop;
+            int intWidth;
+            int intHeight;
+            int intLeft;
+            int intTop;
 
             // Width and Height of a maximized window are stored as they are. LoadWindowsSize
             // ignores them while the state reads Maximized.
             WindowState = this.WindowState;
-            strWidth = this.Width;
-            strHeight = this.Height;
-            strLeft = this.Left;
-            strTop = this.Top;
+            intWidth = this.Width;
+            intHeight = this.Height;
+            intLeft = this.Left;
+            intTop = this.Top;
 
             // Keys must match the ones LoadWindowsSize and CreateNewDbFile use for the same index.
             switch (idx)
             {
                 case 0:
                     clsSqliteData.WriteParameter("RegisterWindowState", WindowState.ToString());
-                    clsSqliteData.WriteParameter("RegisterWidth", strWidth.ToString());
-                    clsSqliteData.WriteParameter("RegisterHeight", strHeight.ToString());
-                    clsSqliteData.WriteParameter("RegisterLeft", strLeft.ToString());
-                    clsSqliteData.WriteParameter("RegisterTop", strTop.ToString());
+                    clsSqliteData.WriteParameter("RegisterWidth", intWidth.ToString());
+                    clsSqliteData.WriteParameter("RegisterHeight", intHeight.ToString());
+                    clsSqliteData.WriteParameter("RegisterLeft", intLeft.ToString());
+                    clsSqliteData.WriteParameter("RegisterTop", intTop.ToString());
                     break;
                 case 1:
                     clsSqliteData.WriteParameter("ViewerWindowState", WindowState.ToString());
-                    clsSqliteData.WriteParameter("ViewerWidth", strWidth.ToString());
-                    clsSqliteData.WriteParameter("ViewerHeight", strHeight.ToString());
-                    clsSqliteData.WriteParameter("ViewerLeft", strLeft.ToString());
-                    clsSqliteData.WriteParameter("ViewerTop", strTop.ToString());
+                    clsSqliteData.WriteParameter("ViewerWidth", intWidth.ToString());
+                    clsSqliteData.WriteParameter("ViewerHeight", intHeight.ToString());
+                    clsSqliteData.WriteParameter("ViewerLeft", intLeft.ToString());
+                    clsSqliteData.WriteParameter("ViewerTop", intTop.ToString());
                     break;
                 case 2:
                     clsSqliteData.WriteParameter("MasterManagerWindowState", WindowState.ToString());
-                    clsSqliteData.WriteParameter("MasterManagerWidth", strWidth.ToString());
-                    clsSqliteData.WriteParameter("MasterManagerHeight", strHeight.ToString());
-                    clsSqliteData.WriteParameter("MasterManagerLeft", strLeft.ToString());
-                    clsSqliteData.WriteParameter("MasterManagerTop", strTop.ToString());
+                    clsSqliteData.WriteParameter("MasterManagerWidth", intWidth.ToString());
+                    clsSqliteData.WriteParameter("MasterManagerHeight", intHeight.ToString());
+                    clsSqliteData.WriteParameter("MasterManagerLeft", intLeft.ToString());
+                    clsSqliteData.WriteParameter("MasterManagerTop", intTop.ToString());
                     break;
                 default:
                     //ここは来ない
