@@ -28,7 +28,7 @@ namespace Dencho.Tests
 
         static Control Find(Control c, string name) => c.Controls.Find(name, true)[0];
 
-        static uctlRegist Panel(frmRegister frm) => (uctlRegist)((TabControl)Find(frm, "tabControl1")).SelectedTab.Controls[0];
+        static uctlRegist Panel(frmRegister frm) => (uctlRegist)((TabControl)Find(frm, "tabRegist")).SelectedTab.Controls[0];
 
         /// <summary>What the open button, the scanner and a drop do with a file.</summary>
         static void OpenFile(frmRegister frm, string path) =>
@@ -111,7 +111,7 @@ namespace Dencho.Tests
 
             frm.LoadRecord(id, "t_Transaction");
 
-            Assert.Equal(id, ((TabControl)Find(frm, "tabControl1")).SelectedTab.Text);
+            Assert.Equal(id, ((TabControl)Find(frm, "tabRegist")).SelectedTab.Text);
             var p = Panel(frm);
             Assert.Equal(id, p.RegistId);
             Assert.Equal("山田商店", Find(p, "cmbDistributor").Text);
@@ -242,7 +242,7 @@ namespace Dencho.Tests
         public void Regist_OnOnlyTab_LeavesNewTabForNextFile()
         {
             var frm = OpenRegister();
-            var tabs = (TabControl)Find(frm, "tabControl1");
+            var tabs = (TabControl)Find(frm, "tabRegist");
             OpenScanReadyToSave(frm);
             Ui.Click(Find(frm, "btnRegist"));
             Assert.Equal("New", tabs.SelectedTab.Text);

@@ -204,7 +204,7 @@ namespace Dencho.Tests
                 Ui.Call(v, "dataGridView1_CellDoubleClick", Grid(v), new DataGridViewCellEventArgs(Grid(v).Columns["品名"].Index, 0));
                 var register = main.MdiChildren.OfType<frmRegister>().Single();
                 Assert.True(register.Visible);
-                Assert.Equal("a", Ui.Find<TabControl>(register, "tabControl1").SelectedTab.Controls.OfType<uctlRegist>().Single().RegistId);
+                Assert.Equal("a", Ui.Find<TabControl>(register, "tabRegist").SelectedTab.Controls.OfType<uctlRegist>().Single().RegistId);
             });
         }
 

@@ -44,7 +44,7 @@ namespace Dencho
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.btnRegistAndCopy = new System.Windows.Forms.Button();
             this.btnScan = new System.Windows.Forms.Button();
-            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabRegist = new System.Windows.Forms.TabControl();
             this.cmsTab = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tsmiTabDelete = new System.Windows.Forms.ToolStripMenuItem();
             this.btnTabPageClose = new System.Windows.Forms.Button();
@@ -74,7 +74,7 @@ namespace Dencho
             this.tlpForm.Controls.Add(this.lblDivider, 0, 3);
             this.tlpForm.Controls.Add(this.tableLayoutPanel1, 1, 2);
             this.tlpForm.Controls.Add(this.btnScan, 2, 1);
-            this.tlpForm.Controls.Add(this.tabControl1, 1, 0);
+            this.tlpForm.Controls.Add(this.tabRegist, 1, 0);
             this.tlpForm.Controls.Add(this.btnTabPageClose, 0, 0);
             this.tlpForm.Controls.Add(this.btnViewExplore, 3, 0);
             this.tlpForm.Controls.Add(this.tlpLink, 2, 4);
@@ -202,18 +202,18 @@ namespace Dencho
             this.btnScan.UseVisualStyleBackColor = false;
             this.btnScan.Click += new System.EventHandler(this.btnScan_Click);
             // 
-            // tabControl1
+            // tabRegist
             // 
-            this.tlpForm.SetColumnSpan(this.tabControl1, 2);
-            this.tabControl1.ContextMenuStrip = this.cmsTab;
-            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.tabControl1.Location = new System.Drawing.Point(20, 0);
-            this.tabControl1.Margin = new System.Windows.Forms.Padding(0);
-            this.tabControl1.Name = "tabControl1";
-            this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(726, 267);
-            this.tabControl1.TabIndex = 39;
-            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
+            this.tlpForm.SetColumnSpan(this.tabRegist, 2);
+            this.tabRegist.ContextMenuStrip = this.cmsTab;
+            this.tabRegist.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabRegist.Location = new System.Drawing.Point(20, 0);
+            this.tabRegist.Margin = new System.Windows.Forms.Padding(0);
+            this.tabRegist.Name = "tabRegist";
+            this.tabRegist.SelectedIndex = 0;
+            this.tabRegist.Size = new System.Drawing.Size(726, 267);
+            this.tabRegist.TabIndex = 39;
+            this.tabRegist.SelectedIndexChanged += new System.EventHandler(this.tabRegist_SelectedIndexChanged);
             // 
             // cmsTab
             // 
@@ -371,7 +371,7 @@ namespace Dencho
         private TableLayoutPanel tableLayoutPanel1;
         private Button btnRegistAndCopy;
         private Button btnScan;
-        private TabControl tabControl1;
+        private TabControl tabRegist;
         private ContextMenuStrip cmsTab;
         private ToolStripMenuItem tsmiTabDelete;
         private Button btnTabPageClose;

@@ -28,7 +28,7 @@ namespace Dencho
             InitializeComponent();
 
             this.AllowDrop = true;  // ドラッグ＆ドロップを使用する。
-            tabControl1.AllowDrop = true;
+            tabRegist.AllowDrop = true;
 
             if (clsCommon.RestrictionMode)
             {
@@ -103,11 +103,11 @@ namespace Dencho
 
             // With several tabs, ClearTab removes all but the last. The last one's control is then
             // closed, because DeleteTabPage would just clear it.
-            if (tabControl1.TabPages.Count > 1)
+            if (tabRegist.TabPages.Count > 1)
             {
                 ClearTab();
             }
-            if (tabControl1.TabPages.Count == 1)
+            if (tabRegist.TabPages.Count == 1)
             {
                 uctlRegist uctlRegist = GetuctlRegist();
                 uctlRegist.Close();
@@ -286,9 +286,9 @@ namespace Dencho
             }
             clsCommon.LastOperationTime = DateTime.Now;
         }
-        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        private void tabRegist_SelectedIndexChanged(object sender, EventArgs e)
         {
-            uctlRegist uctlRegist = GetuctlRegist(tabControl1.SelectedTab);
+            uctlRegist uctlRegist = GetuctlRegist(tabRegist.SelectedTab);
 
             if (((frmMain)ParentForm).SelectedMdiChildren() == 0)
             {
@@ -318,7 +318,7 @@ namespace Dencho
         private void cmsTab_Opening(object sender, CancelEventArgs e)
         {
             // Tabs cannot be deleted from the menu in restriction mode.
-            tsmiTabDelete.Enabled = !clsCommon.RestrictionMode && (tabControl1.TabPages.Count > 0);
+            tsmiTabDelete.Enabled = !clsCommon.RestrictionMode && (tabRegist.TabPages.Count > 0);
         }
 
         private void tsmiTabDelete_Click(object sender, EventArgs e)
@@ -381,7 +381,7 @@ namespace Dencho
             // A lone "New" tab, or the only tab in restriction mode, is reused instead of adding a
             // second tab. If it held a saved record ("再登録"), its input is cleared before the file
             // is loaded.
-            if (tabControl1.TabPages.Count == 1 && (clsCommon.RestrictionMode || tabControl1.TabPages[0].Text == "New"))
+            if (tabRegist.TabPages.Count == 1 && (clsCommon.RestrictionMode || tabRegist.TabPages[0].Text == "New"))
             {
                 uctlRegist uctlRegist = GetuctlRegist();
                 if (btnRegist.Text == "再登録")
@@ -402,7 +402,7 @@ namespace Dencho
                 uctlRegist.RequestViewCsv += new uctlRegist.MyEventHandler2(RequestViewCsv); // 子からのイベント通知をを受け取る
                 uctlRegist.OpenDocumentFile(strPath);
                 newTabPage.Controls.Add(uctlRegist);
-                tabControl1.TabPages.Add(newTabPage);
+                tabRegist.TabPages.Add(newTabPage);
 
                 // The loop runs until this tab's RegistId matches no other tab. The last three
                 // characters are read as a counter, incremented and zero-padded: "…007" becomes
@@ -423,17 +423,17 @@ namespace Dencho
                         break;
                     }
                 }
-                tabControl1.SelectedIndex = tabControl1.TabPages.Count - 1;
+                tabRegist.SelectedIndex = tabRegist.TabPages.Count - 1;
             }
         }
 
         private void RenameTab(string strPath)
         {
             String fileName = System.IO.Path.GetFileName(strPath);
-            tabControl1.SelectedTab.Text = fileName;
+            tabRegist.SelectedTab.Text = fileName;
             // This calls the selection handler directly because renaming does not change the
             // index. Without it, the button text and clear state would not refresh.
-            tabControl1_SelectedIndexChanged(tabControl1, null);
+            tabRegist_SelectedIndexChanged(tabRegist, null);
         }
 
         private void RequestViewCsv(int intTransactionClass)
@@ -446,9 +446,9 @@ namespace Dencho
 
         private void DeleteTabPage()
         {
-            if (tabControl1.TabPages.Count > 0)
+            if (tabRegist.TabPages.Count > 0)
             {
-                DeleteTabPage(tabControl1.SelectedTab);
+                DeleteTabPage(tabRegist.SelectedTab);
             }
         }
 
@@ -458,16 +458,16 @@ namespace Dencho
         /// </summary>
         private void DeleteTabPage(TabPage tab)
         {
-            int selectedIndex = tabControl1.SelectedIndex;
-            if (tabControl1.TabPages.Count > 1)
+            int selectedIndex = tabRegist.SelectedIndex;
+            if (tabRegist.TabPages.Count > 1)
             {
                 uctlRegist uctlRegist = GetuctlRegist(tab);
                 uctlRegist.InitInput();
                 uctlRegist.Close();
                 uctlRegist.Dispose();
-                tabControl1.TabPages.Remove(tab);
+                tabRegist.TabPages.Remove(tab);
             }
-            else if (tabControl1.TabPages.Count == 1)
+            else if (tabRegist.TabPages.Count == 1)
             {
                 uctlRegist uctlRegist = GetuctlRegist(tab);
                 uctlRegist.InitInput();
@@ -477,20 +477,20 @@ namespace Dencho
             // Selection stays at the same index, which now shows the following tab, unless that
             // index is past the end. With 3 tabs and index 2 selected, removing one leaves 2 tabs
             // and selects index 1.
-            if (selectedIndex >= tabControl1.TabPages.Count -1)
+            if (selectedIndex >= tabRegist.TabPages.Count -1)
             {
-                tabControl1.SelectedIndex = tabControl1.TabPages.Count -1;
+                tabRegist.SelectedIndex = tabRegist.TabPages.Count -1;
             }
             else
             {
-                tabControl1.SelectedIndex = selectedIndex;
+                tabRegist.SelectedIndex = selectedIndex;
             }
         }
 
         private bool SearchTabPage(string name)
         {
             bool ret = false;
-            foreach (TabPage t in tabControl1.TabPages)
+            foreach (TabPage t in tabRegist.TabPages)
             {
                 if (t.Text == name)
                 {
@@ -504,11 +504,11 @@ namespace Dencho
         private bool SelectTabPage(string name)
         {
             bool ret = false;
-            foreach (TabPage t in tabControl1.TabPages)
+            foreach (TabPage t in tabRegist.TabPages)
             {
                 if (t.Text == name)
                 {
-                    tabControl1.SelectTab(t);
+                    tabRegist.SelectTab(t);
                     ret = true;
                     break;
                 }
@@ -522,10 +522,10 @@ namespace Dencho
         private bool CheckDuplicateRegistId(TabPage tab) 
         {
             bool ret = true;
-            if (tabControl1.TabPages.Count > 0)
+            if (tabRegist.TabPages.Count > 0)
             {
                 uctlRegist src = GetuctlRegist(tab);
-                foreach (TabPage t in tabControl1.TabPages)
+                foreach (TabPage t in tabRegist.TabPages)
                 {
                     if (tab == t)
                     {
@@ -549,9 +549,9 @@ namespace Dencho
         private bool CheckDuplicateFilePath(string strPath)
         {
             bool ret = true;
-            if (tabControl1.TabPages.Count > 0)
+            if (tabRegist.TabPages.Count > 0)
             {
-                foreach (TabPage t in tabControl1.TabPages)
+                foreach (TabPage t in tabRegist.TabPages)
                 {
                     uctlRegist uctlRegist = GetuctlRegist(t);
                     if (strPath == uctlRegist.FilePath)
@@ -571,9 +571,9 @@ namespace Dencho
         private uctlRegist GetuctlRegist()
         {
             uctlRegist ret = null;
-            if (tabControl1.TabPages.Count > 0)
+            if (tabRegist.TabPages.Count > 0)
             {
-                foreach (Control c in tabControl1.SelectedTab.Controls)
+                foreach (Control c in tabRegist.SelectedTab.Controls)
                 {
                     if (c.GetType().Equals(typeof(uctlRegist)))
                     {
@@ -634,8 +634,8 @@ namespace Dencho
                 // 前の画面からの情報表示（一覧・明細）の場合、新規TABを作る
                 CreateNewTab("New");
 
-                int lastTabIndex = tabControl1.TabPages.Count - 1;
-                tabControl1.SelectedTab = tabControl1.TabPages[lastTabIndex];
+                int lastTabIndex = tabRegist.TabPages.Count - 1;
+                tabRegist.SelectedTab = tabRegist.TabPages[lastTabIndex];
                 uctlRegist uctlRegist = GetuctlRegist();
                 uctlRegist.LoadRecord(strID, strTable);
             }
@@ -643,7 +643,7 @@ namespace Dencho
 
         public void ClearTab()
         {
-            foreach (TabPage t in tabControl1.TabPages)
+            foreach (TabPage t in tabRegist.TabPages)
             {
                 DeleteTabPage();
             }
@@ -654,7 +654,7 @@ namespace Dencho
         /// </summary>
         public void UpdatePdfReader()
         {
-            foreach (TabPage t in tabControl1.TabPages)
+            foreach (TabPage t in tabRegist.TabPages)
             {
                 if (t.Text == "")
                 {
@@ -668,7 +668,7 @@ namespace Dencho
 
                 uctlRegist uctlRegist = GetuctlRegist(t);
 
-                if (t == tabControl1.SelectedTab)
+                if (t == tabRegist.SelectedTab)
                 {
                     uctlRegist.UpdateViewer();
                 }
