@@ -190,7 +190,7 @@ namespace Dencho
       string strWhere = CreateWhere_Data();
       string strCountWhere = CreateWhere_Count();
 
-      int intLimit = (int)Properties.Settings.Default.DisplayNumberLimit;
+      int intLimit = Properties.Settings.Default.DisplayNumberLimit;
       int intPageNum = 0;
       int.TryParse(this.txtPageNum.Text, out intPageNum);
 
@@ -1940,8 +1940,8 @@ namespace Dencho
     /// <param name="page"></param>
     private void XGraphicsDrawImage(ref XGraphics gfx, XImage image, PdfPage page)
     {
-      int intPageWidth = (int)(double)page.Width;
-      int intPageHeight = (int)(double)page.Height;
+      int intPageWidth = (int)page.Width;
+      int intPageHeight = (int)page.Height;
       // Pixel sizes are divided by 2.54 before fitting to the page. A 2480 x 3508 image becomes
       // 976 x 1381, which exceeds A4 (595 x 842 points). It is taller than wide, so it is drawn
       // 595 x 842.
