@@ -999,9 +999,9 @@ namespace Dencho
         int intRow = 3;
         for (int intViewerRow = 0; intViewerRow < dataGridView1.Rows.Count; intViewerRow++)      // 画面データ行回し
         {
-          DataGridViewCheckBoxCell chkNC = (DataGridViewCheckBoxCell)dataGridView1.Rows[intViewerRow].Cells["chkNP"];
+          DataGridViewCheckBoxCell cellNP = (DataGridViewCheckBoxCell)dataGridView1.Rows[intViewerRow].Cells["chkNP"];
           // Rows flagged NP are left out of the Excel output.
-          if ((bool)chkNC.Value) continue;
+          if ((bool)cellNP.Value) continue;
 
           int intCol = 1;
           cls.SetCellValue(intRow, intCol++, dataGridView1.Rows[intViewerRow].Cells["取引日"].Value.ToString());
