@@ -1898,30 +1898,30 @@ namespace Dencho
 
         // PaperSize is in hundredths of an inch, and the image is fitted to it with the same rules
         // as XGraphicsDrawImage.
-        var intMargine = e.PageSettings.PaperSize.Width;
-        var intMargine2 = e.PageSettings.PaperSize.Height;
+        var intPaperWidth = e.PageSettings.PaperSize.Width;
+        var intPaperHeight = e.PageSettings.PaperSize.Height;
         var intImageX = (int)(image.Width / 2.54);
         var intImageY = (int)(image.Height / 2.54);
 
-        if (intImageX <= intMargine && intImageY <= intMargine2)
+        if (intImageX <= intPaperWidth && intImageY <= intPaperHeight)
         {
           e.Graphics.DrawImage(image, 0, 0, intImageX, intImageY);
         }
-        else if (intImageX <= intMargine && intImageY > intMargine2)
+        else if (intImageX <= intPaperWidth && intImageY > intPaperHeight)
         {
-          e.Graphics.DrawImage(image, 0, 0, (int)((double)intMargine2 * intImageX / intImageY), intMargine2);
+          e.Graphics.DrawImage(image, 0, 0, (int)((double)intPaperHeight * intImageX / intImageY), intPaperHeight);
         }
-        else if (intImageX > intMargine && intImageY <= intMargine2)
+        else if (intImageX > intPaperWidth && intImageY <= intPaperHeight)
         {
-          e.Graphics.DrawImage(image, 0, 0, intMargine, (int)((double)intMargine * intImageY / intImageX));
+          e.Graphics.DrawImage(image, 0, 0, intPaperWidth, (int)((double)intPaperWidth * intImageY / intImageX));
         }
         else if (intImageX < intImageY)
         {
-          e.Graphics.DrawImage(image, 0, 0, (int)((double)intMargine2 * intImageX / intImageY), intMargine2);
+          e.Graphics.DrawImage(image, 0, 0, (int)((double)intPaperHeight * intImageX / intImageY), intPaperHeight);
         }
         else if (intImageX >= intImageY)
         {
-          e.Graphics.DrawImage(image, 0, 0, intMargine, (int)((double)intMargine * intImageY / intImageX));
+          e.Graphics.DrawImage(image, 0, 0, intPaperWidth, (int)((double)intPaperWidth * intImageY / intImageX));
         }
 
         // Every record prints on a single page.
