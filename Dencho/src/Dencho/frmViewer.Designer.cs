@@ -770,7 +770,7 @@ namespace Dencho
       this.txtSearchInvoiceNo.Size = new System.Drawing.Size(73, 20);
       this.txtSearchInvoiceNo.TabIndex = 33;
       this.txtSearchInvoiceNo.Text = "T";
-      this.txtSearchInvoiceNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSearchInvice_KeyPress);
+      this.txtSearchInvoiceNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSearchInvoiceNo_KeyPress);
       this.txtSearchInvoiceNo.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtSearchInvoiceNo_KeyUp);
       // 
       // txtSearchVoucherNo

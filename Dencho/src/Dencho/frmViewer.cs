@@ -1461,7 +1461,7 @@ namespace Dencho
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void txtSearchInvice_KeyPress(object sender, KeyPressEventArgs e)
+    private void txtSearchInvoiceNo_KeyPress(object sender, KeyPressEventArgs e)
     {
       var txt = (TextBox)sender;
       if (txt.Text.Length <= 1)
