@@ -1334,12 +1334,12 @@ public class clsExcelOperation
             end = xlsCells[Row, endCol] as Range;
             range = xlsCells.get_Range(start, end);
 
-            Borders border = range.Borders;
+            Borders borders = range.Borders;
             // index chooses the edge, for example xlEdgeBottom or xlInsideVertical. Only the
             // single row from startCol to endCol is covered.
-            Border b = border[index];
-            b.Weight = weight;
-            b.LineStyle = style;
+            Border border = borders[index];
+            border.Weight = weight;
+            border.LineStyle = style;
 
             if (range != null)
             {
