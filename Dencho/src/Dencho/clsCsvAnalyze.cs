@@ -219,12 +219,12 @@ namespace Dencho
 					}
 
 					// 残高
-					int         intDammy    = 0;
-					if(int.TryParse(ss[4], out intDammy))
+					int         intBalance  = 0;
+					if(int.TryParse(ss[4], out intBalance))
 					{
 						// The balance is formatted with N0, so 1234567 becomes 残高\1,234,567, using
 						// the current culture's group separator.
-						dataRow["備考"]     = "残高\\" + String.Format("{0:N0}", intDammy);
+						dataRow["備考"]     = "残高\\" + String.Format("{0:N0}", intBalance);
 					}
 
 					dtRecord.Rows.Add(dataRow);
@@ -302,10 +302,10 @@ namespace Dencho
 					}
 
 					// 残高
-					int         intDammy    = 0;
-					if(int.TryParse(ss[2], out intDammy))
+					int         intBalance  = 0;
+					if(int.TryParse(ss[2], out intBalance))
 					{
-						dataRow["備考"]     = "残高\\" + String.Format("{0:N0}", intDammy);
+						dataRow["備考"]     = "残高\\" + String.Format("{0:N0}", intBalance);
 					}
 					dtRecord.Rows.Add(dataRow);
 				}
@@ -380,10 +380,10 @@ namespace Dencho
 					}
 
 					// 残高
-					int         intDammy    = 0;
-					if(int.TryParse(ss[10], out intDammy))
+					int         intBalance  = 0;
+					if(int.TryParse(ss[10], out intBalance))
 					{
-						dataRow["備考"]     = "残高\\" + String.Format("{0:N0}", intDammy);
+						dataRow["備考"]     = "残高\\" + String.Format("{0:N0}", intBalance);
 					}
 
 					dtRecord.Rows.Add(dataRow);
@@ -523,10 +523,10 @@ namespace Dencho
 					}
 
 					// 残高
-					int         intDammy    = 0;
-					if(int.TryParse(ss[4], out intDammy))
+					int         intBalance  = 0;
+					if(int.TryParse(ss[4], out intBalance))
 					{
-						dataRow["備考"]     = "残高\\" + String.Format("{0:N0}", intDammy);
+						dataRow["備考"]     = "残高\\" + String.Format("{0:N0}", intBalance);
 					}
 
 					dtRecord.Rows.Add(dataRow);
