@@ -973,7 +973,7 @@ namespace Dencho
 
         public static int GetDistributorCertificationCode(string strContents)
         {
-            int intReceiverCode = 0;
+            int intCertificationCode = 0;
 
             try
             {
@@ -983,7 +983,7 @@ namespace Dencho
                     int intTempCode = 0;
                     if (int.TryParse(dsRecord.Tables[0].Rows[0]["intCertificationCode"].ToString(), out intTempCode))
                     {
-                        intReceiverCode = intTempCode;
+                        intCertificationCode = intTempCode;
                     }
                 }
             }
@@ -993,7 +993,7 @@ namespace Dencho
                 MessageBox.Show("レコードの取得中に例外エラーが発生しました。ex" + ex.ToString());
             }
 
-            return intReceiverCode;
+            return intCertificationCode;
         }
 
 
@@ -1025,7 +1025,7 @@ namespace Dencho
 
         public static int GetTransactionClassCode(string strContents)
         {
-            int intReceiverCode = 0;
+            int intClassCode = 0;
 
             try
             {
@@ -1035,7 +1035,7 @@ namespace Dencho
                     int intTempCode = 0;
                     if (int.TryParse(dsRecord.Tables[0].Rows[0]["intCode"].ToString(), out intTempCode))
                     {
-                        intReceiverCode = intTempCode;
+                        intClassCode = intTempCode;
                     }
                 }
             }
@@ -1045,7 +1045,7 @@ namespace Dencho
                 MessageBox.Show("レコードの取得中に例外エラーが発生しました。ex" + ex.ToString());
             }
 
-            return intReceiverCode;
+            return intClassCode;
         }
 
 
