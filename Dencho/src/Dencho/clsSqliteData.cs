@@ -1500,8 +1500,8 @@ namespace Dencho
                             continue;
                         }
 
-                        bool bResult2 = WriteTable(dr, "t_Transaction", strArchiveDbPath);
-                        if (bResult2)
+                        bool bWritten = WriteTable(dr, "t_Transaction", strArchiveDbPath);
+                        if (bWritten)
                         {
                             DeleteTransaction(strRegistId);
                         }
@@ -1645,14 +1645,14 @@ namespace Dencho
                         string strWhere = "";
                         foreach (DataRow drTable in dsColumnList.Tables[0].Rows)
                         {
-                            string strColumnName2 = drTable["name"].ToString();
+                            string strTableColumnName = drTable["name"].ToString();
                             string strColumnType = drTable["type"].ToString();
                             bool bColumnNotnull = drTable["notnull"].ToString() == "1" ? true : false;
                             bool bColumnPk = drTable["pk"].ToString() == "1" ? true : false;
 
                             if (bColumnPk)  // プライマリーキー
                             {
-                                strWhere += string.Format(" {0} = '{1}' AND", strColumnName2, EscapeSqlValue(drList[strColumnName2]));
+                                strWhere += string.Format(" {0} = '{1}' AND", strTableColumnName, EscapeSqlValue(drList[strTableColumnName]));
                             }
                         }
                         strWhere = strWhere.Substring(0, strWhere.Length - 3);
