@@ -332,9 +332,9 @@ namespace Dencho
             // PNGファイルのチェック (最初の8バイトを確認)
             if (binaryData.Length > 7)
             {
-                char[] array = { (char)binaryData[0], (char)binaryData[1], (char)binaryData[2], (char)binaryData[3], (char)binaryData[4], (char)binaryData[5], (char)binaryData[6], (char)binaryData[7] };
+                char[] signature = { (char)binaryData[0], (char)binaryData[1], (char)binaryData[2], (char)binaryData[3], (char)binaryData[4], (char)binaryData[5], (char)binaryData[6], (char)binaryData[7] };
                 char[] pngSignature = { (char)137, (char)80, (char)78, (char)71, (char)13, (char)10, (char)26, (char)10 };
-                if (array.SequenceEqual(pngSignature))
+                if (signature.SequenceEqual(pngSignature))
                 {
                     // PNGのシグネチャ
                     return "PNG";
@@ -344,7 +344,7 @@ namespace Dencho
             // PDFファイルのチェック (最初の4バイトを確認)
             for (int i = 0; i < binaryData.Length - 4; i++)
             {
-                char[] array;
+                char[] signature;
 
                 // 最初の文字をチェック
                 switch ((char)binaryData[i])
@@ -352,8 +352,8 @@ namespace Dencho
                     // '%' で始まる場合はPDFの可能性がある
                     case '%':
                         // PDFのシグネチャは "%PDF"
-                        array = new char[] { (char)binaryData[i], (char)binaryData[i + 1], (char)binaryData[i + 2], (char)binaryData[i + 3] };
-                        string checkSignature = new string(array).ToUpper();
+                        signature = new char[] { (char)binaryData[i], (char)binaryData[i + 1], (char)binaryData[i + 2], (char)binaryData[i + 3] };
+                        string checkSignature = new string(signature).ToUpper();
                         if (checkSignature == "%PDF")
                         {
                             return "PDF";
