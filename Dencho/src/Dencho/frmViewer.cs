@@ -134,7 +134,7 @@ namespace Dencho
         main.LoadWindowsSize(1);
 
         int TransactionClass = this.cmbSearchTransactionClass.SelectedIndex;
-        if (TransactionClass >= 0 && !chkSearchBankShinkin.Checked && !chkSearchBankRakuten.Checked && !chkSearchBankPayPay.Checked && !chkSearchBankGMO.Checked)
+        if (TransactionClass >= 0 && !IsBankChecked())
         {
           string strSelectedValue = "";
           if (this.cmbSearchTransactionClass.Items.Count > 0)
@@ -494,7 +494,7 @@ namespace Dencho
       }
 
       // 銀行以外のチェックボタンをオフ
-      if (chkSearchBankShinkin.Checked || chkSearchBankRakuten.Checked || chkSearchBankPayPay.Checked || chkSearchBankGMO.Checked)
+      if (IsBankChecked())
       {
         this.cmbSearchTransactionClass.SelectedIndex = -1;
       }
@@ -1069,7 +1069,7 @@ namespace Dencho
     /// </summary>
     private void btnPreviewerPdf_Click(object sender, EventArgs e)
     {
-      if (chkSearchBankShinkin.Checked || chkSearchBankRakuten.Checked || chkSearchBankPayPay.Checked || chkSearchBankGMO.Checked)
+      if (IsBankChecked())
       {
         MsgBox.Show(this, "銀行取引情報は抽出プレビューできません。", "確認");
         return;
@@ -2026,17 +2026,21 @@ namespace Dencho
     }
 
     /// <summary>
+    /// 銀行のチェックボタンのどれかがオンか
+    /// </summary>
+    private bool IsBankChecked()
+    {
+      return chkSearchBankShinkin.Checked || chkSearchBankRakuten.Checked || chkSearchBankPayPay.Checked || chkSearchBankGMO.Checked;
+    }
+
+    /// <summary>
     /// NC以外の取引金額の合計を表示する
     /// </summary>
     private void CalcPriceSum()
     {
       // A total is shown only when a single class or bank is chosen. Adding amounts across mixed
       // classes is avoided, and "-" is shown instead.
-      if (cmbSearchTransactionClass.SelectedIndex > 0 ||
-          chkSearchBankShinkin.Checked ||
-          chkSearchBankRakuten.Checked ||
-          chkSearchBankPayPay.Checked ||
-          chkSearchBankGMO.Checked)
+      if (cmbSearchTransactionClass.SelectedIndex > 0 || IsBankChecked())
       {
         int intSum = 0;
         foreach (DataGridViewRow dr in dataGridView1.Rows)
