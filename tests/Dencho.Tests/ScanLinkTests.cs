@@ -41,7 +41,7 @@ namespace Dencho.Tests
 
             var main = new frmMain();
             main.Show();
-            var tab = (TabControl)main.MdiChildren.OfType<frmRegister>().Single().Controls.Find("tabRegist", true)[0];
+            var tab = Ui.Find<TabControl>(main.MdiChildren.OfType<frmRegister>().Single(), "tabRegist");
             Process helper = Process.Start("ImageConnectionsForHome.exe", "\"" + ini + "\"");
             try
             {
